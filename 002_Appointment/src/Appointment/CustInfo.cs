@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using Dapper;
-using grid_iud;
 
 namespace Appointment
 {

@@ -1,5 +1,4 @@
 using ELROREN;
-using GNU.Inventory_Appointment;
 using System.Dynamic;
 using System.Windows;
 

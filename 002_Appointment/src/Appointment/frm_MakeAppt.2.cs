@@ -40,7 +40,15 @@ namespace Appointment
             this.monthCalendar3 = new System.Windows.Forms.MonthCalendar();
             this.monthCalendar4 = new System.Windows.Forms.MonthCalendar();
             this.monthCalendar5 = new System.Windows.Forms.MonthCalendar();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.contactsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ordersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.receivingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.shippingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stockLossToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.productsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // dataGridView1
@@ -76,7 +84,7 @@ namespace Appointment
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
-            this.dataGridView1.Location = new System.Drawing.Point(41, 245);
+            this.dataGridView1.Location = new System.Drawing.Point(41, 275);
             this.dataGridView1.Margin = new System.Windows.Forms.Padding(4);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowHeadersVisible = false;
@@ -156,7 +164,7 @@ namespace Appointment
             // 
             this.monthCalendar1.FirstDayOfWeek = System.Windows.Forms.Day.Monday;
             this.monthCalendar1.Font = new System.Drawing.Font("Microsoft YaHei", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.monthCalendar1.Location = new System.Drawing.Point(38, 8);
+            this.monthCalendar1.Location = new System.Drawing.Point(38, 38);
             this.monthCalendar1.Margin = new System.Windows.Forms.Padding(12, 11, 12, 11);
             this.monthCalendar1.Name = "monthCalendar1";
             this.monthCalendar1.TabIndex = 3;
@@ -165,7 +173,7 @@ namespace Appointment
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(1176, 310);
+            this.button1.Location = new System.Drawing.Point(1176, 340);
             this.button1.Margin = new System.Windows.Forms.Padding(4);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(108, 28);
@@ -178,7 +186,7 @@ namespace Appointment
             // monthCalendar2
             // 
             this.monthCalendar2.FirstDayOfWeek = System.Windows.Forms.Day.Monday;
-            this.monthCalendar2.Location = new System.Drawing.Point(331, 8);
+            this.monthCalendar2.Location = new System.Drawing.Point(331, 38);
             this.monthCalendar2.Name = "monthCalendar2";
             this.monthCalendar2.ShowToday = false;
             this.monthCalendar2.TabIndex = 5;
@@ -188,7 +196,7 @@ namespace Appointment
             // monthCalendar3
             // 
             this.monthCalendar3.FirstDayOfWeek = System.Windows.Forms.Day.Monday;
-            this.monthCalendar3.Location = new System.Drawing.Point(625, 8);
+            this.monthCalendar3.Location = new System.Drawing.Point(625, 38);
             this.monthCalendar3.Name = "monthCalendar3";
             this.monthCalendar3.ShowToday = false;
             this.monthCalendar3.TabIndex = 6;
@@ -198,7 +206,7 @@ namespace Appointment
             // monthCalendar4
             // 
             this.monthCalendar4.FirstDayOfWeek = System.Windows.Forms.Day.Monday;
-            this.monthCalendar4.Location = new System.Drawing.Point(919, 8);
+            this.monthCalendar4.Location = new System.Drawing.Point(919, 38);
             this.monthCalendar4.Name = "monthCalendar4";
             this.monthCalendar4.ShowToday = false;
             this.monthCalendar4.TabIndex = 7;
@@ -208,18 +216,71 @@ namespace Appointment
             // monthCalendar5
             // 
             this.monthCalendar5.FirstDayOfWeek = System.Windows.Forms.Day.Monday;
-            this.monthCalendar5.Location = new System.Drawing.Point(1212, 8);
+            this.monthCalendar5.Location = new System.Drawing.Point(1212, 38);
             this.monthCalendar5.Name = "monthCalendar5";
             this.monthCalendar5.ShowToday = false;
             this.monthCalendar5.TabIndex = 8;
             this.monthCalendar5.TitleBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
             this.monthCalendar5.DateSelected += new System.Windows.Forms.DateRangeEventHandler(this.monthCalendar5_DateSelected);
             // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.contactsToolStripMenuItem,
+            this.ordersToolStripMenuItem,
+            this.productsToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1512, 28);
+            this.menuStrip1.TabIndex = 9;
+            // 
+            // contactsToolStripMenuItem
+            // 
+            this.contactsToolStripMenuItem.Name = "contactsToolStripMenuItem";
+            this.contactsToolStripMenuItem.Text = "Contacts";
+            this.contactsToolStripMenuItem.Click += new System.EventHandler(this.contactsToolStripMenuItem_Click);
+            // 
+            // ordersToolStripMenuItem
+            // 
+            this.ordersToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.receivingToolStripMenuItem,
+            this.shippingToolStripMenuItem,
+            this.stockLossToolStripMenuItem});
+            this.ordersToolStripMenuItem.Name = "ordersToolStripMenuItem";
+            this.ordersToolStripMenuItem.Text = "Orders";
+            // 
+            // receivingToolStripMenuItem
+            // 
+            this.receivingToolStripMenuItem.Name = "receivingToolStripMenuItem";
+            this.receivingToolStripMenuItem.Tag = 1;
+            this.receivingToolStripMenuItem.Text = "Receiving";
+            this.receivingToolStripMenuItem.Click += new System.EventHandler(this.orderToolStripMenuItem_Click);
+            // 
+            // shippingToolStripMenuItem
+            // 
+            this.shippingToolStripMenuItem.Name = "shippingToolStripMenuItem";
+            this.shippingToolStripMenuItem.Tag = 0;
+            this.shippingToolStripMenuItem.Text = "Shipping";
+            this.shippingToolStripMenuItem.Click += new System.EventHandler(this.orderToolStripMenuItem_Click);
+            // 
+            // stockLossToolStripMenuItem
+            // 
+            this.stockLossToolStripMenuItem.Name = "stockLossToolStripMenuItem";
+            this.stockLossToolStripMenuItem.Tag = 2;
+            this.stockLossToolStripMenuItem.Text = "Stock Loss";
+            this.stockLossToolStripMenuItem.Click += new System.EventHandler(this.orderToolStripMenuItem_Click);
+            // 
+            // productsToolStripMenuItem
+            // 
+            this.productsToolStripMenuItem.Name = "productsToolStripMenuItem";
+            this.productsToolStripMenuItem.Text = "Products";
+            this.productsToolStripMenuItem.Click += new System.EventHandler(this.productsToolStripMenuItem_Click);
+            // 
             // frm_MakeAppt
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(120F, 120F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(1512, 842);
+            this.ClientSize = new System.Drawing.Size(1512, 872);
             this.Controls.Add(this.monthCalendar5);
             this.Controls.Add(this.monthCalendar4);
             this.Controls.Add(this.monthCalendar3);
@@ -227,9 +288,11 @@ namespace Appointment
             this.Controls.Add(this.button1);
             this.Controls.Add(this.monthCalendar1);
             this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.menuStrip1);
             this.Font = new System.Drawing.Font("Microsoft YaHei", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MainMenuStrip = this.menuStrip1;
             this.Margin = new System.Windows.Forms.Padding(4);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -238,7 +301,10 @@ namespace Appointment
             this.Text = "Appointment";
             this.Load += new System.EventHandler(this.Form1_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
@@ -261,5 +327,12 @@ namespace Appointment
         MonthCalendar monthCalendar3;
         MonthCalendar monthCalendar4;
         MonthCalendar monthCalendar5;
+        MenuStrip menuStrip1;
+        ToolStripMenuItem contactsToolStripMenuItem;
+        ToolStripMenuItem ordersToolStripMenuItem;
+        ToolStripMenuItem receivingToolStripMenuItem;
+        ToolStripMenuItem shippingToolStripMenuItem;
+        ToolStripMenuItem stockLossToolStripMenuItem;
+        ToolStripMenuItem productsToolStripMenuItem;
     }
 }

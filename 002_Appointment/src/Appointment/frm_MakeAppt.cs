@@ -160,6 +160,12 @@ namespace Appointment
                     lstW = new List<string>() { "星期一", "星期二", "星期三", "星期四", "星期五", "星期六", "星期日" };
                     button1.Text = "退出";
                     Text = "预约";
+                    contactsToolStripMenuItem.Text = "联系人";
+                    ordersToolStripMenuItem.Text = "订单";
+                    receivingToolStripMenuItem.Text = "入库";
+                    shippingToolStripMenuItem.Text = "出库";
+                    stockLossToolStripMenuItem.Text = "库存损耗";
+                    productsToolStripMenuItem.Text = "产品";
                     break;
                 default:
                     break;
@@ -176,8 +182,8 @@ namespace Appointment
             lstTime.Add("10:30 AM");
             lstTime.Add("11:00 AM");
             lstTime.Add("11:30 AM");
-            lstTime.Add("12:00 AM");
-            lstTime.Add("12:30 AM");
+            lstTime.Add("12:00 PM");
+            lstTime.Add("12:30 PM");
             lstTime.Add("01:00 PM");
             lstTime.Add("01:30 PM");
             lstTime.Add("02:00 PM");
@@ -678,6 +684,30 @@ namespace Appointment
         private void button1_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void contactsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (frm_cust f = new frm_cust())
+                f.ShowDialog();
+        }
+
+        /// <summary>
+        /// The item's Tag is the order kind: 1 receiving, 0 shipping, 2 stock loss.
+        /// </summary>
+        private void orderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (INVEN.frm_sr f = new INVEN.frm_sr((int)((ToolStripMenuItem)sender).Tag))
+                f.ShowDialog();
+        }
+
+        private void productsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (INVEN.frm_inven f = new INVEN.frm_inven())
+            {
+                f.isEdit = true;
+                f.ShowDialog();
+            }
         }
 
         /// <summary>

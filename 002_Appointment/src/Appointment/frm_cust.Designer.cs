@@ -50,6 +50,7 @@ namespace Appointment {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.button7 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
+            this.btn_appt = new System.Windows.Forms.Button();
             this.rd_lost = new System.Windows.Forms.RadioButton();
             this.cust_id = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.first_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -310,6 +311,16 @@ namespace Appointment {
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
+            // btn_appt
+            // 
+            this.btn_appt.Location = new System.Drawing.Point(560, 601);
+            this.btn_appt.Name = "btn_appt";
+            this.btn_appt.Size = new System.Drawing.Size(119, 32);
+            this.btn_appt.TabIndex = 57;
+            this.btn_appt.Text = "Appointment";
+            this.btn_appt.UseVisualStyleBackColor = true;
+            this.btn_appt.Click += new System.EventHandler(this.btn_appt_Click);
+            // 
             // rd_lost
             // 
             this.rd_lost.AutoSize = true;
@@ -367,6 +378,7 @@ namespace Appointment {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(961, 656);
+            this.Controls.Add(this.btn_appt);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button7);
             this.Controls.Add(this.groupBox1);
@@ -415,6 +427,7 @@ namespace Appointment {
         private System.Windows.Forms.Button button7;
         private System.Windows.Forms.ToolStripMenuItem companyInfoToolStripMenuItem;
         private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_appt;
         private System.Windows.Forms.RadioButton rd_lost;
         private System.Windows.Forms.DataGridViewTextBoxColumn cust_id;
         private System.Windows.Forms.DataGridViewTextBoxColumn first_name;

@@ -43,6 +43,7 @@ namespace Appointment {
             query(strWhere);
             // Column 0 is the hidden cust_id column.
             dataGridView1.Columns[0].HeaderText = "";
+            if (GlobalVar.lanGuage == 1) btn_appt.Text = "预约";
             if (isReceiving == 1) {
                 switch (GlobalVar.lanGuage) {
                     case 0: // "English";
@@ -255,8 +256,7 @@ namespace Appointment {
                     } else {
                         // On success the current row's cells are overwritten directly instead of
                         // requerying. The grid is single-select and full-row, so the current row
-                        // is the selected one. The Chinese case writes last_name into the
-                        // first_name column and first_name into the last_name column.
+                        // is the selected one.
                         switch (GlobalVar.lanGuage) {
                             case 0: // "English";
                                 dataGridView1.CurrentRow.Cells["first_name"].Value = cust1.cust.first_name;
@@ -266,8 +266,8 @@ namespace Appointment {
                                 dataGridView1.CurrentRow.Cells["email"].Value = cust1.cust.email.ToString();
                                 break ;
                             case 1: // "中文"
-                                   dataGridView1.CurrentRow.Cells["first_name"].Value = cust1.cust.last_name;
-                                dataGridView1.CurrentRow.Cells["last_name"].Value = cust1.cust.first_name;
+                                   dataGridView1.CurrentRow.Cells["first_name"].Value = cust1.cust.first_name;
+                                dataGridView1.CurrentRow.Cells["last_name"].Value = cust1.cust.last_name;
                                  dataGridView1.CurrentRow.Cells["company"].Value = cust1.cust.company;
                                 dataGridView1.CurrentRow.Cells["phone_cell"].Value = cust1.cust.phone_cell;
                                 dataGridView1.CurrentRow.Cells["email"].Value = cust1.cust.email.ToString();

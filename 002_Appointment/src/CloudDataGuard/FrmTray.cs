@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ERP_Inven;
 using Appointment;
 
 namespace CloudDataGuard
@@ -82,7 +81,7 @@ namespace CloudDataGuard
 
             foreach (Form f2 in Application.OpenForms)
             {
-                if (f2.Name == "Form1")
+                if (f2.Name == "frm_MakeAppt")
                 {
                     f2.Hide();
                 }
@@ -116,9 +115,9 @@ namespace CloudDataGuard
             bool iLoad = false;
             foreach (Form f in Application.OpenForms)
             {
-                // An open Form1 is reused and restored from minimized instead of opening a second
+                // An open frm_MakeAppt is reused and restored from minimized instead of opening a second
                 // one.
-                if (f.Name == "Form1")
+                if (f.Name == "frm_MakeAppt")
                 {
                     iLoad = true;
                     if (f.WindowState == FormWindowState.Minimized) f.WindowState = FormWindowState.Normal;
@@ -129,8 +128,8 @@ namespace CloudDataGuard
 
             if (iLoad == false)
             {
-                Appointment.Form1 form1 = new Appointment.Form1();
-                // ShowDialog blocks until Form1 closes, so a call from OnLoad or the menu waits
+                Appointment.frm_MakeAppt form1 = new Appointment.frm_MakeAppt();
+                // ShowDialog blocks until frm_MakeAppt closes, so a call from OnLoad or the menu waits
                 // there.
                 form1.ShowDialog();
             }

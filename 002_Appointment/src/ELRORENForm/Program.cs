@@ -42,7 +42,7 @@ namespace ELRORENForm
                 // The login name is handed only to the tray form; the main window does not receive
                 // it.
                 if (UTILITY.GlobalVar.isTray) Application.Run( new FrmTray(lastLoginName));
-                else Application.Run(new Appointment.Form1());
+                else Application.Run(new Appointment.frm_MakeAppt());
             }
             else
             {

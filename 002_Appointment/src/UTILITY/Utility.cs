@@ -395,8 +395,8 @@ namespace UTILITY
                 // usbKey is parsed even when isCheckUSBKey is false, so a non-numeric usbKey still
                 // returns -1 in that case.
                 long v = Convert.ToInt64(this.usbKey);
-                if (isCheckUSBKey) cELROREN.Encrypt(single, splitNum, k, v, ref x_encrypted);
-                else cELROREN.Encrypt(single, splitNum, 0, 0, ref x_encrypted);
+                if (isCheckUSBKey) cELROREN.Encrypt(single, splitNum, k, v, out x_encrypted);
+                else cELROREN.Encrypt(single, splitNum, 0, 0, out x_encrypted);
             }
             catch (Exception)
             {
@@ -477,7 +477,7 @@ namespace UTILITY
                 }
                 // Decryption takes no split number. The -1 argument and the key pair are passed to
                 // ELROREN unchanged, and splitNum and maxFolderNo are not used here.
-                cELROREN.Decrypt(x_encrypted, usbkey, ref x_original_new, -1, usbkey_2, isCheckUSBKey);
+                cELROREN.Decrypt(x_encrypted, usbkey, out x_original_new, -1, usbkey_2, isCheckUSBKey);
             }
             catch (Exception)
             {
@@ -525,7 +525,7 @@ namespace UTILITY
             byte[] x_original_new = null;
             try
             {
-                cELROREN.Decrypt(encryped, 0, ref x_original_new, -1, 0, false);
+                cELROREN.Decrypt(encryped, 0, out x_original_new, -1, 0, false);
             }
             catch (Exception)
             {
@@ -550,7 +550,7 @@ namespace UTILITY
 
             try
             {
-                cELROREN.Encrypt(single, 3, 0, 0, ref x_encrypted);
+                cELROREN.Encrypt(single, 3, 0, 0, out x_encrypted);
             }
             catch (Exception)
             {

@@ -1,0 +1,11 @@
+// PLACEHOLDER: to be replaced by the real form.
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Appointment
+{
+    public class frm_newCustForAppt : Form
+    {
+        public CustInfo cust; public Appt custAppt;
+    }
+}

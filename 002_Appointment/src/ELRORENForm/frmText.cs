@@ -1,0 +1,11 @@
+// PLACEHOLDER: to be replaced by the real form.
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ELRORENForm
+{
+    public class frmText : Form
+    {
+        public byte[] X_original;
+    }
+}

@@ -1,0 +1,11 @@
+// PLACEHOLDER: to be replaced by the real form.
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace INVEN
+{
+    public class frm_billing : Form
+    {
+        public int isReceive; public Appointment.CustInfo cust;
+    }
+}
