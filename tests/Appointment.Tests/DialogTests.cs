@@ -1,0 +1,157 @@
+using System;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using ELRORENForm;
+using Xunit;
+
+namespace Appointment.Tests
+{
+    public class DialogTests
+    {
+        /// <summary>
+        /// The grid column of a day: Monday 1 ... Sunday 7.
+        /// </summary>
+        static int ColumnOf(DateTime d)
+        {
+            return d.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)d.DayOfWeek;
+        }
+
+        static long Book(string first, string last, string when)
+        {
+            long id = sqlite_utility.insertCustInfo_dapper(new CustInfo(0, first, last, "", "", "555-0100"));
+            sqlite_utility.updateAppt(new Appt { Cust_id = id, Appt_date = when });
+            return id;
+        }
+
+        [Fact]
+        public void MakeAppt_shows_bookings_of_the_week_under_Monday_to_Sunday_headers()
+        {
+            TestSupport.LoggedIn();
+            // Today is always in the current week and in the month calendar 1 shows.
+            DateTime today = DateTime.Today;
+            Book("Ann", "Lee", today.ToString("yyyy/MM/dd") + " 09:00 AM");
+            Book("Bob", "", today.ToString("yyyy/MM/dd") + " 12:30 PM");
+
+            using (frm_MakeAppt f = TestSupport.Shown(new frm_MakeAppt()))
+            {
+                DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
+                int col = ColumnOf(today);
+                Assert.Equal("Ann Lee", grid.Rows[2].Cells[col].Value);
+                Assert.Equal("12:30 PM", grid.Rows[9].Cells[0].Value);
+                Assert.Equal("Bob", grid.Rows[9].Cells[col].Value);
+
+                DateTime monday = today.AddDays(1 - col);
+                string[] days = { "MON", "TUE", "WED", "THU", "FRI", "SAT", "SUN" };
+                for (int i = 1; i <= 7; i++)
+                    Assert.Equal(monday.AddDays(i - 1).ToString("yyyy/MM/dd") + " \n" + days[i - 1], grid.Columns[i].HeaderText);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void Double_clicking_a_free_slot_books_a_new_customer_there()
+        {
+            TestSupport.LoggedIn();
+            DateTime today = DateTime.Today;
+            using (frm_MakeAppt f = TestSupport.Shown(new frm_MakeAppt()))
+            {
+                DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
+                int col = ColumnOf(today), row = 14; // 03:00 PM
+                grid.ClearSelection();
+                grid.CurrentCell = grid.Rows[row].Cells[col];
+                grid.Rows[row].Cells[col].Selected = true;
+
+                MethodInfo dbl = typeof(frm_MakeAppt).GetMethod("dataGridView1_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                var messages = TestSupport.Run(() => dbl.Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(col, row) }), d =>
+                {
+                    TestSupport.Get<TextBox>(d, "txt_first").Text = "Carl";
+                    TestSupport.Get<TextBox>(d, "txt_last").Text = "Wu";
+                    TestSupport.Call(d, "button1_Click");
+                });
+
+                Assert.Empty(messages);
+                Assert.Equal("Carl Wu", grid.Rows[row].Cells[col].Value);
+                var carl = new System.Collections.Generic.List<CustInfo>();
+                sqlite_utility.getCustList_dapper("SELECT * FROM cust_info WHERE first_name = 'Carl'", ref carl);
+                Appt appt;
+                Assert.Equal(1, sqlite_utility.GetApptByCust(Assert.Single(carl).cust_id, out appt));
+                Assert.Equal(today.ToString("yyyy/MM/dd") + " 03:00 PM", appt.Appt_date);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void NewCustForAppt_refuses_an_empty_name_and_makes_a_new_customer()
+        {
+            TestSupport.LoggedIn();
+            using (frm_newCustForAppt f = TestSupport.Shown(new frm_newCustForAppt()))
+            {
+                var messages = TestSupport.Run(() => TestSupport.Call(f, "button1_Click"));
+                Assert.Single(messages);
+                Assert.Null(f.custAppt);
+                Assert.True(f.Visible);
+
+                TestSupport.Get<TextBox>(f, "txt_first").Text = "Dan";
+                TestSupport.Get<TextBox>(f, "txt_last").Text = "Ho";
+                TestSupport.Get<TextBox>(f, "txt_phone").Text = "555-0199";
+                messages = TestSupport.Run(() => TestSupport.Call(f, "button1_Click"));
+                Assert.Empty(messages);
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+                Assert.Equal("Dan Ho", f.custAppt.Cust_name);
+                Assert.Equal("555-0199", f.custAppt.Phone_cell);
+                CustInfo c = sqlite_utility.GetCustById(f.custAppt.Cust_id);
+                Assert.Equal("Dan", c.first_name);
+                Assert.Equal(0, c.isvender);
+                Assert.Equal("", c.company);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void Changepwd_needs_the_right_old_password()
+        {
+            TestSupport.LoggedIn();
+            using (changepwd f = TestSupport.Shown(new changepwd()))
+            {
+                TestSupport.Get<TextBox>(f, "txt_user").Text = "admin";
+                TestSupport.Get<TextBox>(f, "txt_old").Text = "wrong";
+                TestSupport.Get<TextBox>(f, "txt_new").Text = "n3w";
+                TestSupport.Get<TextBox>(f, "txt_new2").Text = "n3w";
+                var messages = TestSupport.Run(() => TestSupport.Call(f, "button1_Click"));
+                Assert.Equal(new[] { "Wrong user name or old password." }, messages);
+                Assert.NotNull(sqlite_utility.ValidUserPass("admin", ""));
+
+                TestSupport.Get<TextBox>(f, "txt_old").Text = "";
+                messages = TestSupport.Run(() => TestSupport.Call(f, "button1_Click"));
+                Assert.Equal(new[] { "Password changed." }, messages);
+                Assert.NotNull(sqlite_utility.ValidUserPass("admin", "n3w"));
+                Assert.Null(sqlite_utility.ValidUserPass("admin", ""));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void FrmText_gives_back_the_text_as_UTF8_and_null_when_emptied()
+        {
+            TestSupport.LoggedIn();
+            using (frmText f = new frmText())
+            {
+                f.X_original = Encoding.UTF8.GetBytes("旧笔记 old note");
+                TestSupport.Shown(f);
+                TextBox box = TestSupport.Get<TextBox>(f, "textBox1");
+                Assert.Equal("旧笔记 old note", box.Text);
+
+                box.Text = "新的记事 new note";
+                TestSupport.Call(f, "button1_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+                Assert.Equal(Encoding.UTF8.GetBytes("新的记事 new note"), f.X_original);
+
+                box.Text = "";
+                TestSupport.Call(f, "button1_Click");
+                Assert.Null(f.X_original);
+                f.Close();
+            }
+        }
+    }
+}
