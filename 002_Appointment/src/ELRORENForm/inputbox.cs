@@ -50,7 +50,10 @@ namespace ELRORENInput
         private void inputbox_Load(object sender, EventArgs e)
         {
             if (UTILITY.GlobalVar.lanGuage == 1)
+            {
+                button1.Text = "确定";
                 button2.Text = "取消";
+            }
         }
 
         private void InitializeComponent()
