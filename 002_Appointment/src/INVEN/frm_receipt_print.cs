@@ -76,9 +76,11 @@ namespace INVEN
             }
 
             Graphics g = e.Graphics;
-            // Left edges of the columns; qty, price and amount are drawn right-aligned to the next edge.
+            // Left edges of the columns; qty, price and amount are drawn right-aligned to the next
+            // edge. The receipt is 4.5 inches wide: Mono's printing draws text 100/72 times larger
+            // than asked, and a narrow receipt still fits on an A4 or Letter page there.
             int left = e.MarginBounds.Left;
-            int[] x = { left, left + 110, left + 330, left + 400, left + 460, left + 550, left + 650 };
+            int[] x = { left, left + 70, left + 220, left + 270, left + 315, left + 375, left + 445 };
             StringFormat right = new StringFormat { Alignment = StringAlignment.Far };
             using (Font fTitle = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold))
             using (Font f = new Font("Microsoft Sans Serif", 10F))
@@ -95,12 +97,13 @@ namespace INVEN
                 for (int i = 0; i < heads.Length; i++)
                     DrawCell(g, heads[i], f, x, i, y, right);
                 y += h;
-                g.DrawLine(Pens.Black, left, y - 2, x[6], y - 2);
 
+                int first = nextItem;
                 while (nextItem < items.Count)
                 {
-                    // Room is kept for the total below the last line.
-                    if (y + h * 3 > e.MarginBounds.Bottom)
+                    // Room is kept for the total below the last line; each page takes at least
+                    // one line, so a page too small for any still ends the printing.
+                    if (nextItem > first && y + h * 3 > e.MarginBounds.Bottom)
                     {
                         e.HasMorePages = true;
                         return;
@@ -112,7 +115,6 @@ namespace INVEN
                     y += h;
                 }
 
-                g.DrawLine(Pens.Black, left, y + 2, x[6], y + 2);
                 y += 6;
                 DrawCell(g, sTotal + items.Sum(i => i.qty * i.price).ToString("N2"), fTitle, x, 5, y, right);
             }
@@ -120,15 +122,15 @@ namespace INVEN
         }
 
         /// <summary>
-        /// Column 2 (qty), 4 (price) and 5 (amount) are right-aligned in their column, the others
-        /// left-aligned and clipped to it.
+        /// Column 2 (qty), 4 (price) and 5 (amount) end 10 units before the next column's left
+        /// edge; the others start at their own edge and are cut at the next one.
         /// </summary>
         private void DrawCell(Graphics g, string s, Font f, int[] x, int col, float y, StringFormat right)
         {
             if (col == 2 || col == 4 || col == 5)
-                g.DrawString(s ?? "", f, Brushes.Black, new RectangleF(x[col] - 200, y, x[col + 1] - x[col] + 195, f.GetHeight(g) + 2), right);
+                g.DrawString(s ?? "", f, Brushes.Black, x[col + 1] - 10, y, right);
             else
-                g.DrawString(s ?? "", f, Brushes.Black, new RectangleF(x[col], y, x[col + 1] - x[col] - 5, f.GetHeight(g) + 2));
+                g.DrawString(s ?? "", f, Brushes.Black, new RectangleF(x[col], y, x[col + 1] - x[col] - 5, 0), new StringFormat(StringFormatFlags.NoWrap));
         }
 
         private void btn_print_Click(object sender, EventArgs e)

@@ -124,7 +124,7 @@ namespace INVEN
                 return;
             }
 
-            if (dataGridView1.RowCount == 0)
+            if (lstSrItems.Count == 0)
             {
                 MessageBox.Show(e2);
                 return;
@@ -254,7 +254,7 @@ namespace INVEN
                 dataGridView1.Columns["col_qty"].HeaderText = "数量";
                 dataGridView1.Columns["col_qty"].DefaultCellStyle.Format = "N2";
                 dataGridView1.Columns["col_price"].HeaderText = "单价";
-                dataGridView1.Columns["col_Price"].DefaultCellStyle.Format = "N2";
+                dataGridView1.Columns["col_price"].DefaultCellStyle.Format = "N2";
                 dataGridView1.Columns["col_unit"].HeaderText = "单位";
                 dataGridView1.Columns["col_sku"].HeaderText = "产品编号";
                 dataGridView1.Columns["col_descript"].HeaderText = "产品名";
