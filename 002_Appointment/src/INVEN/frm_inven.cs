@@ -487,7 +487,7 @@ namespace INVEN
             this.num_price.Location = new Point(292, 40);
             this.num_price.Maximum = new decimal(new int[] { 100000000, 0, 0, 0 });
             this.num_price.Name = "num_price";
-            this.num_price.Size = new Size(100, 20);
+            this.num_price.Size = new Size(120, 20);
             this.num_price.TabIndex = 3;
             this.num_price.TextAlign = HorizontalAlignment.Right;
             // 
