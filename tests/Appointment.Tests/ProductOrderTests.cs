@@ -20,13 +20,6 @@ namespace Appointment.Tests
             {
                 TreeView tree = TestSupport.Get<TreeView>(f, "treeView1");
                 TestSupport.Run(() => TestSupport.Call(f, "btn_newgroup_Click"), w => AnswerInput(w, "Tools"));
-                if (tree.Nodes.Count == 0)
-                {
-                    // ELRORENInput.inputbox is still a placeholder answering Cancel in this tree:
-                    // the group is made here and the tree refilled as btn_newgroup_Click does.
-                    long node = sqlite_utility.insertNode("Tools", 0);
-                    typeof(frm_inven).GetMethod("FillTree", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { node });
-                }
                 Assert.Equal("Tools", tree.SelectedNode.Text);
 
                 TestSupport.Get<TextBox>(f, "txt_sku").Text = "T-100";
@@ -115,7 +108,7 @@ namespace Appointment.Tests
         }
 
         /// <summary>
-        /// A new frm_sr of the kind given, with the company cust (none when -1) set as button3
+        /// A new frm_sr of the kind given, dated 1 January, with the company cust (none when -1) set as button3
         /// does and, when qty is above 0, one line of T-100 read by the barcode box; Next Order
         /// answered No. Returns the messages.
         /// </summary>
@@ -123,6 +116,8 @@ namespace Appointment.Tests
         {
             using (frm_sr sr = TestSupport.Shown(new frm_sr(kind)))
             {
+                // Dated 1 January: tracking lists it in this year, not the last.
+                TestSupport.Get<DateTimePicker>(sr, "dateTimePicker1").Value = new DateTime(DateTime.Now.Year, 1, 1);
                 if (cust >= 0)
                 {
                     sr.cust_info = sqlite_utility.GetCustById(cust);
@@ -158,13 +153,8 @@ namespace Appointment.Tests
         /// </summary>
         static void AnswerInput(Form w, string text)
         {
-            List<Control> all = new List<Control>();
-            Action<Control> walk = null;
-            walk = c => { all.Add(c); foreach (Control k in c.Controls) walk(k); };
-            walk(w);
-            foreach (TextBox t in all.OfType<TextBox>()) t.Text = text;
-            Button ok = all.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.Text == "OK");
-            if (ok != null) ok.PerformClick(); else w.DialogResult = DialogResult.OK;
+            TestSupport.Get<TextBox>(w, "textBox1").Text = text;
+            TestSupport.Get<Button>(w, "button1").PerformClick();
         }
 
         /// <summary>

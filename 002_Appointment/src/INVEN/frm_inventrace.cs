@@ -134,9 +134,9 @@ namespace INVEN
 			// the list and total as they were.
 			if (!Int32.TryParse(yr, out year)) return;
 			// The bounds are compared as text, so date must be stored year first, e.g. 2024 gives
-			// the range "2024/01/01/" up to but not including "2025/01/01/".
-			string y1 = year.ToString() + "/01/01/";
-			string y2 = (year + 1).ToString() + "/01/01/";
+			// the range "2024/01/01" up to but not including "2025/01/01".
+			string y1 = year.ToString() + "/01/01";
+			string y2 = (year + 1).ToString() + "/01/01";
 			// Receiving lists isReceiving=1 rows and Shipping lists 0. Only radioButton1 has a
 			// handler, and it fires when the button is checked or unchecked, so switching either
 			// way refreshes once.
