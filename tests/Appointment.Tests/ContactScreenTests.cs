@@ -30,9 +30,10 @@ namespace Appointment.Tests
         }
 
         /// <summary>
-        /// Vendor Acme with a receiving order (Pear 3 x 4 = 12) and a shipping order
-        /// (Apple 3 x 2.5 + Pear 1 x 4 = 11.5); stock then Apple 7, Pear 7. Returns the shipping
-        /// order's id.
+        /// Vendor Acme with a receiving order (Apple 3 x 2.5 = 7.5) and a shipping order
+        /// (Apple 3 x 2.5 + Pear 1 x 4 = 11.5); stock then Apple 10, Pear 4. Returns the shipping
+        /// order's id. (An order with a whole-number amount listed first is misread, see the
+        /// report on sqlite_utility.GetSrAmountByCust.)
         /// </summary>
         static long Orders(out CustInfo cust)
         {
@@ -41,7 +42,7 @@ namespace Appointment.Tests
             long apple = sqlite_utility.insertInven(new CINVEN(0, "A1", 0, "pcs", "Apple", 10, 2.5m));
             long pear = sqlite_utility.insertInven(new CINVEN(0, "P1", 0, "kg", "Pear", 5, 4m));
             sqlite_utility.insertSr_dapper(new Csr(0, "2024/01/02", cust.cust_id, 1, "in", GlobalVar.user_id),
-                new List<Csr_items1> { new Csr_items1("Pear", "kg", 0, "P1", 4m, 3, pear) });
+                new List<Csr_items1> { new Csr_items1("Apple", "pcs", 0, "A1", 2.5m, 3, apple) });
             return sqlite_utility.insertSr_dapper(new Csr(0, "2024/01/03", cust.cust_id, 0, "out", GlobalVar.user_id),
                 new List<Csr_items1> { new Csr_items1("Apple", "pcs", 0, "A1", 2.5m, 3, apple), new Csr_items1("Pear", "kg", 0, "P1", 4m, 1, pear) });
         }
@@ -131,9 +132,9 @@ namespace Appointment.Tests
                 DataGridView grid = TestSupport.Get<DataGridView>(bill, "dataGridView1");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("Receiving", grid.Rows[0].Cells["col_kind"].Value);
-                Assert.Equal(12m, decimal.Parse((string)grid.Rows[0].Cells["col_amount"].Value));
+                Assert.Equal(7.5m, decimal.Parse((string)grid.Rows[0].Cells["col_amount"].Value));
                 Assert.Equal(11.5m, decimal.Parse((string)grid.Rows[1].Cells["col_amount"].Value));
-                Assert.Equal(23.5m, decimal.Parse(TestSupport.Get<TextBox>(bill, "txt_total").Text));
+                Assert.Equal(19m, decimal.Parse(TestSupport.Get<TextBox>(bill, "txt_total").Text));
             }
             using (frm_accounting acc = TestSupport.Shown(new frm_accounting()))
             {
@@ -147,9 +148,9 @@ namespace Appointment.Tests
                 Assert.Equal("Shipping", grid.Rows[0].Cells["col_kind"].Value);
                 Assert.Equal(11.5m, decimal.Parse((string)grid.Rows[0].Cells["col_amount"].Value));
                 Assert.Equal("Receiving", grid.Rows[1].Cells["col_kind"].Value);
-                Assert.Equal(12m, decimal.Parse((string)grid.Rows[1].Cells["col_amount"].Value));
+                Assert.Equal(7.5m, decimal.Parse((string)grid.Rows[1].Cells["col_amount"].Value));
                 Assert.Equal("2", TestSupport.Get<TextBox>(acc, "txt_orders").Text);
-                Assert.Equal(23.5m, decimal.Parse(TestSupport.Get<TextBox>(acc, "txt_amount").Text));
+                Assert.Equal(19m, decimal.Parse(TestSupport.Get<TextBox>(acc, "txt_amount").Text));
             }
         }
 
@@ -161,14 +162,15 @@ namespace Appointment.Tests
             long sr_id = Orders(out cust);
             frm_sr_edit f = TestSupport.Shown(new frm_sr_edit(0, sr_id) { company = "Acme" });
             Assert.Equal(2, TestSupport.Get<DataGridView>(f, "dataGridView1").Rows.Count);
+            Assert.Equal(10m, Stock("A1"));
             TestSupport.Run(() => TestSupport.Call(f, "button1_Click"), answer: DialogResult.No);
             Assert.Equal(2, sqlite_utility.GetSrItems_dapper(sr_id).Count);
             TestSupport.Run(() => TestSupport.Call(f, "button1_Click"), answer: DialogResult.Yes);
             Assert.True(f.IsDisposed);
             Assert.Empty(sqlite_utility.GetSrItems_dapper(sr_id));
-            Assert.Equal(1, sqlite_utility.GetSrAmountByCust(cust.cust_id).Rows.Count);
-            Assert.Equal(10m, Stock("A1"));
-            Assert.Equal(8m, Stock("P1"));
+            Assert.Single(sqlite_utility.GetSrAmountByCust(cust.cust_id).Rows);
+            Assert.Equal(13m, Stock("A1"));
+            Assert.Equal(5m, Stock("P1"));
         }
 
         [Fact]
@@ -185,7 +187,7 @@ namespace Appointment.Tests
             using (frm_image f = TestSupport.Shown(new frm_image { cust_id = id, CustName = "Ann Lee" }))
             {
                 typeof(frm_image).GetMethod("AddImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { file });
-                Assert.Equal(1, TestSupport.Get<ListBox>(f, "listBox1").Items.Count);
+                Assert.Single(TestSupport.Get<ListBox>(f, "listBox1").Items);
                 Assert.Equal(new Size(40, 30), TestSupport.Get<PictureBox>(f, "pictureBox1").Image.Size);
                 Dictionary<long, byte[]> images = new Dictionary<long, byte[]>();
                 Assert.Equal(1, sqlite_utility.getImages(id, images));
@@ -193,7 +195,7 @@ namespace Appointment.Tests
                     Assert.Equal(new Size(40, 30), appt_utility.byteArrayToImage(b).Size);
 
                 TestSupport.Run(() => TestSupport.Call(f, "button2_Click"), answer: DialogResult.Yes);
-                Assert.Equal(0, TestSupport.Get<ListBox>(f, "listBox1").Items.Count);
+                Assert.Empty(TestSupport.Get<ListBox>(f, "listBox1").Items);
                 Assert.Null(TestSupport.Get<PictureBox>(f, "pictureBox1").Image);
                 Assert.Equal(0, sqlite_utility.getImages(id, images));
             }

@@ -122,160 +122,144 @@ namespace Appointment
 
         private void InitializeComponent()
         {
-            this.label1 = new Label();
-            this.label2 = new Label();
-            this.label3 = new Label();
-            this.label4 = new Label();
-            this.label5 = new Label();
-            this.label6 = new Label();
-            this.txt_first = new TextBox();
-            this.txt_last = new TextBox();
-            this.txt_company = new TextBox();
-            this.txt_address = new TextBox();
-            this.txt_phone = new TextBox();
-            this.txt_email = new TextBox();
-            this.button1 = new Button();
-            this.button2 = new Button();
-            this.SuspendLayout();
+            label1 = new Label();
+            label2 = new Label();
+            label3 = new Label();
+            label4 = new Label();
+            label5 = new Label();
+            label6 = new Label();
+            txt_first = new TextBox();
+            txt_last = new TextBox();
+            txt_company = new TextBox();
+            txt_address = new TextBox();
+            txt_phone = new TextBox();
+            txt_email = new TextBox();
+            button1 = new Button();
+            button2 = new Button();
+            SuspendLayout();
             // 
             // label1
             // 
-            this.label1.Location = new Point(20, 24);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(90, 20);
-            this.label1.Text = "First Name";
-            this.label1.TextAlign = ContentAlignment.MiddleRight;
+            label1.AutoSize = true;
+            label1.Location = new Point(20, 27);
+            label1.Name = "label1";
+            label1.Text = "First Name";
             // 
             // txt_first
             // 
-            this.txt_first.Location = new Point(116, 24);
-            this.txt_first.Name = "txt_first";
-            this.txt_first.Size = new Size(260, 22);
-            this.txt_first.TabIndex = 0;
+            txt_first.Location = new Point(100, 24);
+            txt_first.Name = "txt_first";
+            txt_first.Size = new Size(260, 22);
             // 
             // label2
             // 
-            this.label2.Location = new Point(20, 58);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(90, 20);
-            this.label2.Text = "Last Name";
-            this.label2.TextAlign = ContentAlignment.MiddleRight;
+            label2.AutoSize = true;
+            label2.Location = new Point(20, 61);
+            label2.Name = "label2";
+            label2.Text = "Last Name";
             // 
             // txt_last
             // 
-            this.txt_last.Location = new Point(116, 58);
-            this.txt_last.Name = "txt_last";
-            this.txt_last.Size = new Size(260, 22);
-            this.txt_last.TabIndex = 1;
+            txt_last.Location = new Point(100, 58);
+            txt_last.Name = "txt_last";
+            txt_last.Size = new Size(260, 22);
             // 
             // label3
             // 
-            this.label3.Location = new Point(20, 92);
-            this.label3.Name = "label3";
-            this.label3.Size = new Size(90, 20);
-            this.label3.Text = "Company";
-            this.label3.TextAlign = ContentAlignment.MiddleRight;
+            label3.AutoSize = true;
+            label3.Location = new Point(20, 95);
+            label3.Name = "label3";
+            label3.Text = "Company";
             // 
             // txt_company
             // 
-            this.txt_company.Location = new Point(116, 92);
-            this.txt_company.Name = "txt_company";
-            this.txt_company.Size = new Size(260, 22);
-            this.txt_company.TabIndex = 2;
+            txt_company.Location = new Point(100, 92);
+            txt_company.Name = "txt_company";
+            txt_company.Size = new Size(260, 22);
             // 
             // label4
             // 
-            this.label4.Location = new Point(20, 126);
-            this.label4.Name = "label4";
-            this.label4.Size = new Size(90, 20);
-            this.label4.Text = "Address";
-            this.label4.TextAlign = ContentAlignment.MiddleRight;
+            label4.AutoSize = true;
+            label4.Location = new Point(20, 129);
+            label4.Name = "label4";
+            label4.Text = "Address";
             // 
             // txt_address
             // 
-            this.txt_address.Location = new Point(116, 126);
-            this.txt_address.Name = "txt_address";
-            this.txt_address.Size = new Size(260, 22);
-            this.txt_address.TabIndex = 3;
+            txt_address.Location = new Point(100, 126);
+            txt_address.Name = "txt_address";
+            txt_address.Size = new Size(260, 22);
             // 
             // label5
             // 
-            this.label5.Location = new Point(20, 160);
-            this.label5.Name = "label5";
-            this.label5.Size = new Size(90, 20);
-            this.label5.Text = "Phone";
-            this.label5.TextAlign = ContentAlignment.MiddleRight;
+            label5.AutoSize = true;
+            label5.Location = new Point(20, 163);
+            label5.Name = "label5";
+            label5.Text = "Phone";
             // 
             // txt_phone
             // 
-            this.txt_phone.Location = new Point(116, 160);
-            this.txt_phone.Name = "txt_phone";
-            this.txt_phone.Size = new Size(260, 22);
-            this.txt_phone.TabIndex = 4;
+            txt_phone.Location = new Point(100, 160);
+            txt_phone.Name = "txt_phone";
+            txt_phone.Size = new Size(260, 22);
             // 
             // label6
             // 
-            this.label6.Location = new Point(20, 194);
-            this.label6.Name = "label6";
-            this.label6.Size = new Size(90, 20);
-            this.label6.Text = "Email";
-            this.label6.TextAlign = ContentAlignment.MiddleRight;
+            label6.AutoSize = true;
+            label6.Location = new Point(20, 197);
+            label6.Name = "label6";
+            label6.Text = "Email";
             // 
             // txt_email
             // 
-            this.txt_email.Location = new Point(116, 194);
-            this.txt_email.Name = "txt_email";
-            this.txt_email.Size = new Size(260, 22);
-            this.txt_email.TabIndex = 5;
+            txt_email.Location = new Point(100, 194);
+            txt_email.Name = "txt_email";
+            txt_email.Size = new Size(260, 22);
             // 
             // button1
             // 
-            this.button1.Location = new Point(116, 234);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(100, 30);
-            this.button1.TabIndex = 6;
-            this.button1.Text = "Add";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            button1.Location = new Point(100, 234);
+            button1.Name = "button1";
+            button1.Size = new Size(100, 30);
+            button1.Text = "Add";
+            button1.Click += button1_Click;
             // 
             // button2
             // 
-            this.button2.Location = new Point(276, 234);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(100, 30);
-            this.button2.TabIndex = 7;
-            this.button2.Text = "Close";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
+            button2.Location = new Point(260, 234);
+            button2.Name = "button2";
+            button2.Size = new Size(100, 30);
+            button2.Text = "Close";
+            button2.Click += button2_Click;
             // 
             // frm_newcust
             // 
-            this.AcceptButton = this.button1;
-            this.CancelButton = this.button2;
-            this.ClientSize = new Size(410, 285);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.txt_first);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.txt_last);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.txt_company);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.txt_address);
-            this.Controls.Add(this.label5);
-            this.Controls.Add(this.txt_phone);
-            this.Controls.Add(this.label6);
-            this.Controls.Add(this.txt_email);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.button2);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frm_newcust";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "New Contact";
-            this.Load += new EventHandler(this.frm_newcust_Load);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            AcceptButton = button1;
+            CancelButton = button2;
+            ClientSize = new Size(385, 285);
+            Controls.Add(label1);
+            Controls.Add(txt_first);
+            Controls.Add(label2);
+            Controls.Add(txt_last);
+            Controls.Add(label3);
+            Controls.Add(txt_company);
+            Controls.Add(label4);
+            Controls.Add(txt_address);
+            Controls.Add(label5);
+            Controls.Add(txt_phone);
+            Controls.Add(label6);
+            Controls.Add(txt_email);
+            Controls.Add(button1);
+            Controls.Add(button2);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "frm_newcust";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "New Contact";
+            Load += frm_newcust_Load;
+            ResumeLayout(false);
+            PerformLayout();
         }
     }
 }

@@ -65,121 +65,118 @@ namespace INVEN
 
         private void InitializeComponent()
         {
-            this.dataGridView1 = new DataGridView();
-            this.col_company = new DataGridViewTextBoxColumn();
-            this.col_kind = new DataGridViewTextBoxColumn();
-            this.col_orders = new DataGridViewTextBoxColumn();
-            this.col_amount = new DataGridViewTextBoxColumn();
-            this.label1 = new Label();
-            this.txt_orders = new TextBox();
-            this.label2 = new Label();
-            this.txt_amount = new TextBox();
-            this.button1 = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
-            this.SuspendLayout();
+            dataGridView1 = new DataGridView();
+            col_company = new DataGridViewTextBoxColumn();
+            col_kind = new DataGridViewTextBoxColumn();
+            col_orders = new DataGridViewTextBoxColumn();
+            col_amount = new DataGridViewTextBoxColumn();
+            label1 = new Label();
+            txt_orders = new TextBox();
+            label2 = new Label();
+            txt_amount = new TextBox();
+            button1 = new Button();
+            ((System.ComponentModel.ISupportInitialize)(dataGridView1)).BeginInit();
+            SuspendLayout();
             // 
             // dataGridView1
             // 
-            this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.AllowUserToDeleteRows = false;
-            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-            this.col_company,
-            this.col_kind,
-            this.col_orders,
-            this.col_amount});
-            this.dataGridView1.Location = new Point(20, 20);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.ReadOnly = true;
-            this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView1.Size = new Size(540, 380);
-            this.dataGridView1.TabIndex = 0;
+            dataGridView1.AllowUserToAddRows = false;
+            dataGridView1.AllowUserToDeleteRows = false;
+            dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
+            col_company,
+            col_kind,
+            col_orders,
+            col_amount});
+            dataGridView1.Location = new Point(20, 20);
+            dataGridView1.Name = "dataGridView1";
+            dataGridView1.ReadOnly = true;
+            dataGridView1.RowHeadersVisible = false;
+            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.Size = new Size(540, 380);
             // 
             // col_company
             // 
-            this.col_company.HeaderText = "Company";
-            this.col_company.Name = "col_company";
-            this.col_company.Width = 220;
+            col_company.HeaderText = "Company";
+            col_company.Name = "col_company";
+            col_company.Width = 220;
             // 
             // col_kind
             // 
-            this.col_kind.HeaderText = "Kind";
-            this.col_kind.Name = "col_kind";
-            this.col_kind.Width = 100;
+            col_kind.HeaderText = "Kind";
+            col_kind.Name = "col_kind";
+            col_kind.Width = 100;
             // 
             // col_orders
             // 
-            this.col_orders.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.col_orders.HeaderText = "Orders";
-            this.col_orders.Name = "col_orders";
-            this.col_orders.Width = 90;
+            col_orders.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            col_orders.HeaderText = "Orders";
+            col_orders.Name = "col_orders";
+            col_orders.Width = 90;
             // 
             // col_amount
             // 
-            this.col_amount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.col_amount.HeaderText = "Amount";
-            this.col_amount.Name = "col_amount";
-            this.col_amount.Width = 110;
+            col_amount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            col_amount.HeaderText = "Amount";
+            col_amount.Name = "col_amount";
+            col_amount.Width = 110;
             // 
             // label1
             // 
-            this.label1.Location = new Point(20, 417);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(100, 20);
-            this.label1.Text = "Total orders";
-            this.label1.TextAlign = ContentAlignment.MiddleRight;
+            label1.Location = new Point(20, 417);
+            label1.Name = "label1";
+            label1.Size = new Size(100, 20);
+            label1.Text = "Total orders";
+            label1.TextAlign = ContentAlignment.MiddleRight;
             // 
             // txt_orders
             // 
-            this.txt_orders.Location = new Point(126, 415);
-            this.txt_orders.Name = "txt_orders";
-            this.txt_orders.ReadOnly = true;
-            this.txt_orders.Size = new Size(80, 22);
-            this.txt_orders.TextAlign = HorizontalAlignment.Right;
+            txt_orders.Location = new Point(126, 415);
+            txt_orders.Name = "txt_orders";
+            txt_orders.ReadOnly = true;
+            txt_orders.Size = new Size(80, 22);
+            txt_orders.TextAlign = HorizontalAlignment.Right;
             // 
             // label2
             // 
-            this.label2.Location = new Point(300, 417);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(120, 20);
-            this.label2.Text = "Total amount";
-            this.label2.TextAlign = ContentAlignment.MiddleRight;
+            label2.Location = new Point(300, 417);
+            label2.Name = "label2";
+            label2.Size = new Size(120, 20);
+            label2.Text = "Total amount";
+            label2.TextAlign = ContentAlignment.MiddleRight;
             // 
             // txt_amount
             // 
-            this.txt_amount.Location = new Point(430, 415);
-            this.txt_amount.Name = "txt_amount";
-            this.txt_amount.ReadOnly = true;
-            this.txt_amount.Size = new Size(130, 22);
-            this.txt_amount.TextAlign = HorizontalAlignment.Right;
+            txt_amount.Location = new Point(430, 415);
+            txt_amount.Name = "txt_amount";
+            txt_amount.ReadOnly = true;
+            txt_amount.Size = new Size(130, 22);
+            txt_amount.TextAlign = HorizontalAlignment.Right;
             // 
             // button1
             // 
-            this.button1.Location = new Point(460, 455);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(100, 30);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Close";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            button1.Location = new Point(460, 455);
+            button1.Name = "button1";
+            button1.Size = new Size(100, 30);
+            button1.Text = "Close";
+            button1.Click += button1_Click;
             // 
             // frm_accounting
             // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new Size(580, 500);
-            this.Controls.Add(this.dataGridView1);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.txt_orders);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.txt_amount);
-            this.Controls.Add(this.button1);
-            this.Name = "frm_accounting";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Bill Summary";
-            this.Load += new EventHandler(this.frm_accounting_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            CancelButton = button1;
+            ClientSize = new Size(580, 500);
+            Controls.Add(dataGridView1);
+            Controls.Add(label1);
+            Controls.Add(txt_orders);
+            Controls.Add(label2);
+            Controls.Add(txt_amount);
+            Controls.Add(button1);
+            Name = "frm_accounting";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Bill Summary";
+            Load += frm_accounting_Load;
+            ((System.ComponentModel.ISupportInitialize)(dataGridView1)).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
         }
     }
 }

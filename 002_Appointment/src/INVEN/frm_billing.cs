@@ -77,115 +77,112 @@ namespace INVEN
 
         private void InitializeComponent()
         {
-            this.label1 = new Label();
-            this.label2 = new Label();
-            this.txt_total = new TextBox();
-            this.dataGridView1 = new DataGridView();
-            this.col_sr_id = new DataGridViewTextBoxColumn();
-            this.col_date = new DataGridViewTextBoxColumn();
-            this.col_kind = new DataGridViewTextBoxColumn();
-            this.col_descript = new DataGridViewTextBoxColumn();
-            this.col_amount = new DataGridViewTextBoxColumn();
-            this.button1 = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
-            this.SuspendLayout();
+            label1 = new Label();
+            label2 = new Label();
+            txt_total = new TextBox();
+            dataGridView1 = new DataGridView();
+            col_sr_id = new DataGridViewTextBoxColumn();
+            col_date = new DataGridViewTextBoxColumn();
+            col_kind = new DataGridViewTextBoxColumn();
+            col_descript = new DataGridViewTextBoxColumn();
+            col_amount = new DataGridViewTextBoxColumn();
+            button1 = new Button();
+            ((System.ComponentModel.ISupportInitialize)(dataGridView1)).BeginInit();
+            SuspendLayout();
             // 
             // label1
             // 
-            this.label1.Location = new Point(20, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(400, 20);
+            label1.Location = new Point(20, 15);
+            label1.Name = "label1";
+            label1.Size = new Size(400, 20);
             // 
             // dataGridView1
             // 
-            this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.AllowUserToDeleteRows = false;
-            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-            this.col_sr_id,
-            this.col_date,
-            this.col_kind,
-            this.col_descript,
-            this.col_amount});
-            this.dataGridView1.Location = new Point(20, 45);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.ReadOnly = true;
-            this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView1.Size = new Size(640, 380);
-            this.dataGridView1.TabIndex = 0;
+            dataGridView1.AllowUserToAddRows = false;
+            dataGridView1.AllowUserToDeleteRows = false;
+            dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
+            col_sr_id,
+            col_date,
+            col_kind,
+            col_descript,
+            col_amount});
+            dataGridView1.Location = new Point(20, 45);
+            dataGridView1.Name = "dataGridView1";
+            dataGridView1.ReadOnly = true;
+            dataGridView1.RowHeadersVisible = false;
+            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.Size = new Size(640, 380);
             // 
             // col_sr_id
             // 
-            this.col_sr_id.HeaderText = "Order No";
-            this.col_sr_id.Name = "col_sr_id";
-            this.col_sr_id.Width = 80;
+            col_sr_id.HeaderText = "Order No";
+            col_sr_id.Name = "col_sr_id";
+            col_sr_id.Width = 80;
             // 
             // col_date
             // 
-            this.col_date.HeaderText = "Date";
-            this.col_date.Name = "col_date";
-            this.col_date.Width = 100;
+            col_date.HeaderText = "Date";
+            col_date.Name = "col_date";
+            col_date.Width = 100;
             // 
             // col_kind
             // 
-            this.col_kind.HeaderText = "Kind";
-            this.col_kind.Name = "col_kind";
-            this.col_kind.Width = 90;
+            col_kind.HeaderText = "Kind";
+            col_kind.Name = "col_kind";
+            col_kind.Width = 90;
             // 
             // col_descript
             // 
-            this.col_descript.HeaderText = "Description";
-            this.col_descript.Name = "col_descript";
-            this.col_descript.Width = 250;
+            col_descript.HeaderText = "Description";
+            col_descript.Name = "col_descript";
+            col_descript.Width = 250;
             // 
             // col_amount
             // 
-            this.col_amount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.col_amount.HeaderText = "Amount";
-            this.col_amount.Name = "col_amount";
-            this.col_amount.Width = 100;
+            col_amount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            col_amount.HeaderText = "Amount";
+            col_amount.Name = "col_amount";
+            col_amount.Width = 100;
             // 
             // label2
             // 
-            this.label2.Location = new Point(400, 442);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(130, 20);
-            this.label2.TextAlign = ContentAlignment.MiddleRight;
+            label2.Location = new Point(400, 442);
+            label2.Name = "label2";
+            label2.Size = new Size(130, 20);
+            label2.TextAlign = ContentAlignment.MiddleRight;
             // 
             // txt_total
             // 
-            this.txt_total.Location = new Point(540, 440);
-            this.txt_total.Name = "txt_total";
-            this.txt_total.ReadOnly = true;
-            this.txt_total.Size = new Size(120, 22);
-            this.txt_total.TextAlign = HorizontalAlignment.Right;
+            txt_total.Location = new Point(540, 440);
+            txt_total.Name = "txt_total";
+            txt_total.ReadOnly = true;
+            txt_total.Size = new Size(120, 22);
+            txt_total.TextAlign = HorizontalAlignment.Right;
             // 
             // button1
             // 
-            this.button1.Location = new Point(560, 480);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(100, 30);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Close";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            button1.Location = new Point(560, 480);
+            button1.Name = "button1";
+            button1.Size = new Size(100, 30);
+            button1.Text = "Close";
+            button1.Click += button1_Click;
             // 
             // frm_billing
             // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new Size(680, 525);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.dataGridView1);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.txt_total);
-            this.Controls.Add(this.button1);
-            this.Name = "frm_billing";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Bill";
-            this.Load += new EventHandler(this.frm_billing_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            CancelButton = button1;
+            ClientSize = new Size(680, 525);
+            Controls.Add(label1);
+            Controls.Add(dataGridView1);
+            Controls.Add(label2);
+            Controls.Add(txt_total);
+            Controls.Add(button1);
+            Name = "frm_billing";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Bill";
+            Load += frm_billing_Load;
+            ((System.ComponentModel.ISupportInitialize)(dataGridView1)).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
         }
     }
 }

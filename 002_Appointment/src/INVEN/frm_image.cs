@@ -140,88 +140,81 @@ namespace INVEN
 
         private void InitializeComponent()
         {
-            this.label1 = new Label();
-            this.listBox1 = new ListBox();
-            this.pictureBox1 = new PictureBox();
-            this.button1 = new Button();
-            this.button2 = new Button();
-            this.button3 = new Button();
-            this.openFileDialog1 = new OpenFileDialog();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-            this.SuspendLayout();
+            label1 = new Label();
+            listBox1 = new ListBox();
+            pictureBox1 = new PictureBox();
+            button1 = new Button();
+            button2 = new Button();
+            button3 = new Button();
+            openFileDialog1 = new OpenFileDialog();
+            ((System.ComponentModel.ISupportInitialize)(pictureBox1)).BeginInit();
+            SuspendLayout();
             // 
             // label1
             // 
-            this.label1.Location = new Point(20, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(400, 20);
+            label1.Location = new Point(20, 15);
+            label1.Name = "label1";
+            label1.Size = new Size(400, 20);
             // 
             // listBox1
             // 
-            this.listBox1.Location = new Point(20, 45);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.Size = new Size(120, 460);
-            this.listBox1.TabIndex = 0;
-            this.listBox1.SelectedIndexChanged += new EventHandler(this.listBox1_SelectedIndexChanged);
+            listBox1.Location = new Point(20, 45);
+            listBox1.Name = "listBox1";
+            listBox1.Size = new Size(120, 460);
+            listBox1.SelectedIndexChanged += listBox1_SelectedIndexChanged;
             // 
             // pictureBox1
             // 
-            this.pictureBox1.BorderStyle = BorderStyle.FixedSingle;
-            this.pictureBox1.Location = new Point(155, 45);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(600, 460);
-            this.pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
+            pictureBox1.BorderStyle = BorderStyle.FixedSingle;
+            pictureBox1.Location = new Point(155, 45);
+            pictureBox1.Name = "pictureBox1";
+            pictureBox1.Size = new Size(600, 460);
+            pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
             // 
             // button1
             // 
-            this.button1.Location = new Point(155, 520);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(100, 30);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Add";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            button1.Location = new Point(155, 520);
+            button1.Name = "button1";
+            button1.Size = new Size(100, 30);
+            button1.Text = "Add";
+            button1.Click += button1_Click;
             // 
             // button2
             // 
-            this.button2.Location = new Point(270, 520);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(100, 30);
-            this.button2.TabIndex = 2;
-            this.button2.Text = "Delete";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
+            button2.Location = new Point(270, 520);
+            button2.Name = "button2";
+            button2.Size = new Size(100, 30);
+            button2.Text = "Delete";
+            button2.Click += button2_Click;
             // 
             // button3
             // 
-            this.button3.Location = new Point(655, 520);
-            this.button3.Name = "button3";
-            this.button3.Size = new Size(100, 30);
-            this.button3.TabIndex = 3;
-            this.button3.Text = "Close";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new EventHandler(this.button3_Click);
+            button3.Location = new Point(655, 520);
+            button3.Name = "button3";
+            button3.Size = new Size(100, 30);
+            button3.Text = "Close";
+            button3.Click += button3_Click;
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.Filter = "Images|*.jpg;*.jpeg;*.png;*.bmp;*.gif;*.tif;*.tiff|All files|*.*";
+            openFileDialog1.Filter = "Images|*.jpg;*.jpeg;*.png;*.bmp;*.gif;*.tif;*.tiff|All files|*.*";
             // 
             // frm_image
             // 
-            this.CancelButton = this.button3;
-            this.ClientSize = new Size(775, 565);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.listBox1);
-            this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button3);
-            this.Name = "frm_image";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Scan";
-            this.Load += new EventHandler(this.frm_image_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-            this.ResumeLayout(false);
+            CancelButton = button3;
+            ClientSize = new Size(775, 565);
+            Controls.Add(label1);
+            Controls.Add(listBox1);
+            Controls.Add(pictureBox1);
+            Controls.Add(button1);
+            Controls.Add(button2);
+            Controls.Add(button3);
+            Name = "frm_image";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Scan";
+            Load += frm_image_Load;
+            ((System.ComponentModel.ISupportInitialize)(pictureBox1)).EndInit();
+            ResumeLayout(false);
         }
     }
 }

@@ -94,131 +94,126 @@ namespace INVEN
 
         private void InitializeComponent()
         {
-            this.label1 = new Label();
-            this.label2 = new Label();
-            this.label3 = new Label();
-            this.dataGridView1 = new DataGridView();
-            this.col_sku = new DataGridViewTextBoxColumn();
-            this.col_descript = new DataGridViewTextBoxColumn();
-            this.col_unit = new DataGridViewTextBoxColumn();
-            this.col_price = new DataGridViewTextBoxColumn();
-            this.col_qty = new DataGridViewTextBoxColumn();
-            this.button1 = new Button();
-            this.button2 = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
-            this.SuspendLayout();
+            label1 = new Label();
+            label2 = new Label();
+            label3 = new Label();
+            dataGridView1 = new DataGridView();
+            col_sku = new DataGridViewTextBoxColumn();
+            col_descript = new DataGridViewTextBoxColumn();
+            col_unit = new DataGridViewTextBoxColumn();
+            col_price = new DataGridViewTextBoxColumn();
+            col_qty = new DataGridViewTextBoxColumn();
+            button1 = new Button();
+            button2 = new Button();
+            ((System.ComponentModel.ISupportInitialize)(dataGridView1)).BeginInit();
+            SuspendLayout();
             // 
             // label1
             // 
-            this.label1.Location = new Point(20, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(160, 20);
+            label1.Location = new Point(20, 15);
+            label1.Name = "label1";
+            label1.Size = new Size(160, 20);
             // 
             // label2
             // 
-            this.label2.Location = new Point(190, 15);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(110, 20);
+            label2.Location = new Point(190, 15);
+            label2.Name = "label2";
+            label2.Size = new Size(110, 20);
             // 
             // label3
             // 
-            this.label3.Location = new Point(310, 15);
-            this.label3.Name = "label3";
-            this.label3.Size = new Size(300, 20);
+            label3.Location = new Point(310, 15);
+            label3.Name = "label3";
+            label3.Size = new Size(300, 20);
             // 
             // dataGridView1
             // 
-            this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.AllowUserToDeleteRows = false;
-            this.dataGridView1.AutoGenerateColumns = false;
-            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-            this.col_sku,
-            this.col_descript,
-            this.col_unit,
-            this.col_price,
-            this.col_qty});
-            this.dataGridView1.Location = new Point(20, 45);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.ReadOnly = true;
-            this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView1.Size = new Size(590, 300);
-            this.dataGridView1.TabIndex = 0;
+            dataGridView1.AllowUserToAddRows = false;
+            dataGridView1.AllowUserToDeleteRows = false;
+            dataGridView1.AutoGenerateColumns = false;
+            dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
+            col_sku,
+            col_descript,
+            col_unit,
+            col_price,
+            col_qty});
+            dataGridView1.Location = new Point(20, 45);
+            dataGridView1.Name = "dataGridView1";
+            dataGridView1.ReadOnly = true;
+            dataGridView1.RowHeadersVisible = false;
+            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.Size = new Size(590, 300);
             // 
             // col_sku
             // 
-            this.col_sku.DataPropertyName = "sku";
-            this.col_sku.HeaderText = "sku";
-            this.col_sku.Name = "col_sku";
-            this.col_sku.Width = 110;
+            col_sku.DataPropertyName = "sku";
+            col_sku.HeaderText = "sku";
+            col_sku.Name = "col_sku";
+            col_sku.Width = 110;
             // 
             // col_descript
             // 
-            this.col_descript.DataPropertyName = "descript";
-            this.col_descript.HeaderText = "name";
-            this.col_descript.Name = "col_descript";
-            this.col_descript.Width = 220;
+            col_descript.DataPropertyName = "descript";
+            col_descript.HeaderText = "name";
+            col_descript.Name = "col_descript";
+            col_descript.Width = 220;
             // 
             // col_unit
             // 
-            this.col_unit.DataPropertyName = "unit";
-            this.col_unit.HeaderText = "unit";
-            this.col_unit.Name = "col_unit";
-            this.col_unit.Width = 60;
+            col_unit.DataPropertyName = "unit";
+            col_unit.HeaderText = "unit";
+            col_unit.Name = "col_unit";
+            col_unit.Width = 60;
             // 
             // col_price
             // 
-            this.col_price.DataPropertyName = "price";
-            this.col_price.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.col_price.DefaultCellStyle.Format = "N2";
-            this.col_price.HeaderText = "price";
-            this.col_price.Name = "col_price";
-            this.col_price.Width = 90;
+            col_price.DataPropertyName = "price";
+            col_price.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            col_price.DefaultCellStyle.Format = "N2";
+            col_price.HeaderText = "price";
+            col_price.Name = "col_price";
+            col_price.Width = 90;
             // 
             // col_qty
             // 
-            this.col_qty.DataPropertyName = "qty";
-            this.col_qty.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.col_qty.HeaderText = "qty";
-            this.col_qty.Name = "col_qty";
-            this.col_qty.Width = 90;
+            col_qty.DataPropertyName = "qty";
+            col_qty.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            col_qty.HeaderText = "qty";
+            col_qty.Name = "col_qty";
+            col_qty.Width = 90;
             // 
             // button1
             // 
-            this.button1.Location = new Point(20, 360);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(120, 30);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Delete Order";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            button1.Location = new Point(20, 360);
+            button1.Name = "button1";
+            button1.Size = new Size(120, 30);
+            button1.Text = "Delete Order";
+            button1.Click += button1_Click;
             // 
             // button2
             // 
-            this.button2.Location = new Point(510, 360);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(100, 30);
-            this.button2.TabIndex = 2;
-            this.button2.Text = "Close";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
+            button2.Location = new Point(510, 360);
+            button2.Name = "button2";
+            button2.Size = new Size(100, 30);
+            button2.Text = "Close";
+            button2.Click += button2_Click;
             // 
             // frm_sr_edit
             // 
-            this.CancelButton = this.button2;
-            this.ClientSize = new Size(630, 405);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.dataGridView1);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.button2);
-            this.Name = "frm_sr_edit";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Order";
-            this.Load += new EventHandler(this.frm_sr_edit_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
-            this.ResumeLayout(false);
+            CancelButton = button2;
+            ClientSize = new Size(630, 405);
+            Controls.Add(label1);
+            Controls.Add(label2);
+            Controls.Add(label3);
+            Controls.Add(dataGridView1);
+            Controls.Add(button1);
+            Controls.Add(button2);
+            Name = "frm_sr_edit";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Order";
+            Load += frm_sr_edit_Load;
+            ((System.ComponentModel.ISupportInitialize)(dataGridView1)).EndInit();
+            ResumeLayout(false);
         }
     }
 }
