@@ -30,10 +30,9 @@ namespace Appointment.Tests
         }
 
         /// <summary>
-        /// Vendor Acme with a receiving order (Apple 3 x 2.5 = 7.5) and a shipping order
-        /// (Apple 3 x 2.5 + Pear 1 x 4 = 11.5); stock then Apple 10, Pear 4. Returns the shipping
-        /// order's id. (An order with a whole-number amount listed first is misread, see the
-        /// report on sqlite_utility.GetSrAmountByCust.)
+        /// Vendor Acme with a receiving order (Pear 3 x 4 = 12, a whole amount listed first) and a
+        /// shipping order (Apple 3 x 2.5 + Pear 1 x 4 = 11.5); stock then Apple 7, Pear 7. Returns
+        /// the shipping order's id.
         /// </summary>
         static long Orders(out CustInfo cust)
         {
@@ -42,7 +41,7 @@ namespace Appointment.Tests
             long apple = sqlite_utility.insertInven(new CINVEN(0, "A1", 0, "pcs", "Apple", 10, 2.5m));
             long pear = sqlite_utility.insertInven(new CINVEN(0, "P1", 0, "kg", "Pear", 5, 4m));
             sqlite_utility.insertSr_dapper(new Csr(0, "2024/01/02", cust.cust_id, 1, "in", GlobalVar.user_id),
-                new List<Csr_items1> { new Csr_items1("Apple", "pcs", 0, "A1", 2.5m, 3, apple) });
+                new List<Csr_items1> { new Csr_items1("Pear", "kg", 0, "P1", 4m, 3, pear) });
             return sqlite_utility.insertSr_dapper(new Csr(0, "2024/01/03", cust.cust_id, 0, "out", GlobalVar.user_id),
                 new List<Csr_items1> { new Csr_items1("Apple", "pcs", 0, "A1", 2.5m, 3, apple), new Csr_items1("Pear", "kg", 0, "P1", 4m, 1, pear) });
         }
@@ -132,9 +131,9 @@ namespace Appointment.Tests
                 DataGridView grid = TestSupport.Get<DataGridView>(bill, "dataGridView1");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("Receiving", grid.Rows[0].Cells["col_kind"].Value);
-                Assert.Equal(7.5m, decimal.Parse((string)grid.Rows[0].Cells["col_amount"].Value));
+                Assert.Equal(12m, decimal.Parse((string)grid.Rows[0].Cells["col_amount"].Value));
                 Assert.Equal(11.5m, decimal.Parse((string)grid.Rows[1].Cells["col_amount"].Value));
-                Assert.Equal(19m, decimal.Parse(TestSupport.Get<TextBox>(bill, "txt_total").Text));
+                Assert.Equal(23.5m, decimal.Parse(TestSupport.Get<TextBox>(bill, "txt_total").Text));
             }
             using (frm_accounting acc = TestSupport.Shown(new frm_accounting()))
             {
@@ -148,9 +147,9 @@ namespace Appointment.Tests
                 Assert.Equal("Shipping", grid.Rows[0].Cells["col_kind"].Value);
                 Assert.Equal(11.5m, decimal.Parse((string)grid.Rows[0].Cells["col_amount"].Value));
                 Assert.Equal("Receiving", grid.Rows[1].Cells["col_kind"].Value);
-                Assert.Equal(7.5m, decimal.Parse((string)grid.Rows[1].Cells["col_amount"].Value));
+                Assert.Equal(12m, decimal.Parse((string)grid.Rows[1].Cells["col_amount"].Value));
                 Assert.Equal("2", TestSupport.Get<TextBox>(acc, "txt_orders").Text);
-                Assert.Equal(19m, decimal.Parse(TestSupport.Get<TextBox>(acc, "txt_amount").Text));
+                Assert.Equal(23.5m, decimal.Parse(TestSupport.Get<TextBox>(acc, "txt_amount").Text));
             }
         }
 
@@ -162,15 +161,15 @@ namespace Appointment.Tests
             long sr_id = Orders(out cust);
             frm_sr_edit f = TestSupport.Shown(new frm_sr_edit(0, sr_id) { company = "Acme" });
             Assert.Equal(2, TestSupport.Get<DataGridView>(f, "dataGridView1").Rows.Count);
-            Assert.Equal(10m, Stock("A1"));
+            Assert.Equal(7m, Stock("A1"));
             TestSupport.Run(() => TestSupport.Call(f, "button1_Click"), answer: DialogResult.No);
             Assert.Equal(2, sqlite_utility.GetSrItems_dapper(sr_id).Count);
             TestSupport.Run(() => TestSupport.Call(f, "button1_Click"), answer: DialogResult.Yes);
             Assert.True(f.IsDisposed);
             Assert.Empty(sqlite_utility.GetSrItems_dapper(sr_id));
             Assert.Single(sqlite_utility.GetSrAmountByCust(cust.cust_id).Rows);
-            Assert.Equal(13m, Stock("A1"));
-            Assert.Equal(5m, Stock("P1"));
+            Assert.Equal(10m, Stock("A1"));
+            Assert.Equal(8m, Stock("P1"));
         }
 
         [Fact]

@@ -562,7 +562,7 @@ namespace Appointment
         /// </summary>
         public static DataTable GetSrAmountByCust(long cust_id)
         {
-            return Table("SELECT s.sr_id, s.sr_date, s.isReceiving, s.descript, ifnull(sum(i.qty * i.price), 0) AS amount FROM sr s LEFT JOIN sr_items i ON i.sr_id = s.sr_id WHERE s.cust_id = @cust_id GROUP BY s.sr_id ORDER BY s.sr_date, s.sr_id", new { cust_id });
+            return Table("SELECT s.sr_id, s.sr_date, s.isReceiving, s.descript, total(i.qty * i.price) AS amount FROM sr s LEFT JOIN sr_items i ON i.sr_id = s.sr_id WHERE s.cust_id = @cust_id GROUP BY s.sr_id ORDER BY s.sr_date, s.sr_id", new { cust_id });
         }
 
         /// <summary>
@@ -571,7 +571,7 @@ namespace Appointment
         /// </summary>
         public static DataTable GetSrSummary()
         {
-            return Table("SELECT coalesce(nullif(trim(c.company), ''), trim(ifnull(c.first_name, '') || ' ' || ifnull(c.last_name, ''))) AS company, s.isReceiving, count(DISTINCT s.sr_id) AS orders, ifnull(sum(i.qty * i.price), 0) AS amount FROM sr s LEFT JOIN cust_info c ON c.cust_id = s.cust_id LEFT JOIN sr_items i ON i.sr_id = s.sr_id GROUP BY s.cust_id, s.isReceiving ORDER BY company, s.isReceiving", null);
+            return Table("SELECT coalesce(nullif(trim(c.company), ''), trim(ifnull(c.first_name, '') || ' ' || ifnull(c.last_name, ''))) AS company, s.isReceiving, count(DISTINCT s.sr_id) AS orders, total(i.qty * i.price) AS amount FROM sr s LEFT JOIN cust_info c ON c.cust_id = s.cust_id LEFT JOIN sr_items i ON i.sr_id = s.sr_id GROUP BY s.cust_id, s.isReceiving ORDER BY company, s.isReceiving", null);
         }
 
         static DataTable Table(string sql, object param)
