@@ -1,254 +1,55 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using UTILITY;
 
 namespace Appointment
 {
     /// <summary>
-    /// Edits cust in place: the fields are filled from it on load, and OK writes them back and
-    /// returns DialogResult.OK. The caller saves it (UpdateCust_dapper).
+    /// Edits cust in place on frm_newcust's fields and checks: the fields are filled from it on
+    /// load, and OK writes them back and returns DialogResult.OK. The caller saves it
+    /// (UpdateCust_dapper).
     /// </summary>
-    public class frm_modicust : Form
+    public class frm_modicust : frm_newcust
     {
         public CustInfo cust;
-        string e1 = "", e2 = "", e3 = "", e4 = "";
-        private Label label1;
-        private Label label2;
-        private Label label3;
-        private Label label4;
-        private Label label5;
-        private Label label6;
-        private TextBox txt_first;
-        private TextBox txt_last;
-        private TextBox txt_company;
-        private TextBox txt_address;
-        private TextBox txt_phone;
-        private TextBox txt_email;
-        private Button button1;
-        private Button button2;
 
         public frm_modicust()
         {
-            InitializeComponent();
+            Name = "frm_modicust";
         }
 
-        private void frm_modicust_Load(object sender, EventArgs e)
+        protected override void frm_newcust_Load(object sender, EventArgs e)
         {
+            base.frm_newcust_Load(sender, e);
             txt_first.Text = cust.first_name;
             txt_last.Text = cust.last_name;
             txt_company.Text = cust.company;
             txt_address.Text = cust.address;
             txt_phone.Text = cust.phone_cell;
             txt_email.Text = cust.email;
-            if (GlobalVar.lanGuage == 1)
-            {
-                label1.Text = "姓氏";
-                label2.Text = "名字";
-                label3.Text = "公司";
-                label4.Text = "地址";
-                label5.Text = "电话";
-                label6.Text = "邮箱";
-                button1.Text = "确定";
-                button2.Text = "取消";
-                this.Text = "修改联系人";
-            }
+            bool cn = GlobalVar.lanGuage == 1;
+            button1.Text = cn ? "确定" : "OK";
+            button2.Text = cn ? "取消" : "Cancel";
+            this.Text = cn ? "修改联系人" : "Edit Contact";
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        protected override void button1_Click(object sender, EventArgs e)
         {
-            switch (GlobalVar.lanGuage)
-            {
-                case 0:
-                    e1 = "Please enter the first name.";
-                    e2 = "Please enter the company.";
-                    e3 = "The email is not valid.";
-                    e4 = "This contact already exists.";
-                    break;
-                case 1:
-                    e1 = "请输入姓氏。";
-                    e2 = "请输入公司名。";
-                    e3 = "邮箱格式不对。";
-                    e4 = "此联系人已存在。";
-                    break;
-            }
-            string first = txt_first.Text.Trim(), last = txt_last.Text.Trim(), company = txt_company.Text.Trim();
-            string email = txt_email.Text.Trim();
-            if (first == "")
-            {
-                MessageBox.Show(e1);
-                return;
-            }
-            if (company == "")
-            {
-                MessageBox.Show(e2);
-                return;
-            }
-            if (email != "" && !GlobalVar.utility.IsValidEmail(email))
-            {
-                MessageBox.Show(e3);
-                return;
-            }
             // The contact itself (cust.cust_id) is left out, so keeping its own name is no clash.
-            if (sqlite_utility.existCompany(first, last, company, cust.isvender, cust.cust_id) == 0)
-            {
-                MessageBox.Show(e4);
-                return;
-            }
-            cust.first_name = first;
-            cust.last_name = last;
-            cust.company = company;
-            cust.address = txt_address.Text.Trim();
-            cust.phone_cell = txt_phone.Text.Trim();
-            cust.email = email;
+            CustInfo c = CheckedFields(cust.cust_id, cust.isvender);
+            if (c == null) return;
+            cust.first_name = c.first_name;
+            cust.last_name = c.last_name;
+            cust.company = c.company;
+            cust.address = c.address;
+            cust.phone_cell = c.phone_cell;
+            cust.email = c.email;
             DialogResult = DialogResult.OK;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        protected override void button2_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
-        }
-
-        private void InitializeComponent()
-        {
-            label1 = new Label();
-            label2 = new Label();
-            label3 = new Label();
-            label4 = new Label();
-            label5 = new Label();
-            label6 = new Label();
-            txt_first = new TextBox();
-            txt_last = new TextBox();
-            txt_company = new TextBox();
-            txt_address = new TextBox();
-            txt_phone = new TextBox();
-            txt_email = new TextBox();
-            button1 = new Button();
-            button2 = new Button();
-            SuspendLayout();
-            // 
-            // label1
-            // 
-            label1.AutoSize = true;
-            label1.Location = new Point(20, 27);
-            label1.Name = "label1";
-            label1.Text = "First Name";
-            // 
-            // txt_first
-            // 
-            txt_first.Location = new Point(100, 24);
-            txt_first.Name = "txt_first";
-            txt_first.Size = new Size(260, 22);
-            // 
-            // label2
-            // 
-            label2.AutoSize = true;
-            label2.Location = new Point(20, 61);
-            label2.Name = "label2";
-            label2.Text = "Last Name";
-            // 
-            // txt_last
-            // 
-            txt_last.Location = new Point(100, 58);
-            txt_last.Name = "txt_last";
-            txt_last.Size = new Size(260, 22);
-            // 
-            // label3
-            // 
-            label3.AutoSize = true;
-            label3.Location = new Point(20, 95);
-            label3.Name = "label3";
-            label3.Text = "Company";
-            // 
-            // txt_company
-            // 
-            txt_company.Location = new Point(100, 92);
-            txt_company.Name = "txt_company";
-            txt_company.Size = new Size(260, 22);
-            // 
-            // label4
-            // 
-            label4.AutoSize = true;
-            label4.Location = new Point(20, 129);
-            label4.Name = "label4";
-            label4.Text = "Address";
-            // 
-            // txt_address
-            // 
-            txt_address.Location = new Point(100, 126);
-            txt_address.Name = "txt_address";
-            txt_address.Size = new Size(260, 22);
-            // 
-            // label5
-            // 
-            label5.AutoSize = true;
-            label5.Location = new Point(20, 163);
-            label5.Name = "label5";
-            label5.Text = "Phone";
-            // 
-            // txt_phone
-            // 
-            txt_phone.Location = new Point(100, 160);
-            txt_phone.Name = "txt_phone";
-            txt_phone.Size = new Size(260, 22);
-            // 
-            // label6
-            // 
-            label6.AutoSize = true;
-            label6.Location = new Point(20, 197);
-            label6.Name = "label6";
-            label6.Text = "Email";
-            // 
-            // txt_email
-            // 
-            txt_email.Location = new Point(100, 194);
-            txt_email.Name = "txt_email";
-            txt_email.Size = new Size(260, 22);
-            // 
-            // button1
-            // 
-            button1.Location = new Point(100, 234);
-            button1.Name = "button1";
-            button1.Size = new Size(100, 30);
-            button1.Text = "OK";
-            button1.Click += button1_Click;
-            // 
-            // button2
-            // 
-            button2.Location = new Point(260, 234);
-            button2.Name = "button2";
-            button2.Size = new Size(100, 30);
-            button2.Text = "Cancel";
-            button2.Click += button2_Click;
-            // 
-            // frm_modicust
-            // 
-            AcceptButton = button1;
-            CancelButton = button2;
-            ClientSize = new Size(385, 285);
-            Controls.Add(label1);
-            Controls.Add(txt_first);
-            Controls.Add(label2);
-            Controls.Add(txt_last);
-            Controls.Add(label3);
-            Controls.Add(txt_company);
-            Controls.Add(label4);
-            Controls.Add(txt_address);
-            Controls.Add(label5);
-            Controls.Add(txt_phone);
-            Controls.Add(label6);
-            Controls.Add(txt_email);
-            Controls.Add(button1);
-            Controls.Add(button2);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "frm_modicust";
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Edit Contact";
-            Load += frm_modicust_Load;
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }

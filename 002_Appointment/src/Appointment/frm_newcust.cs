@@ -8,7 +8,8 @@ namespace Appointment
 {
     /// <summary>
     /// Adds new contacts, one per "Add", of the kind isVender names (1 vendor, 0 customer). Each
-    /// contact added is also kept in LstNewCust for the caller to show.
+    /// contact added is also kept in LstNewCust for the caller to show. frm_modicust edits a
+    /// contact on the same fields with the same checks.
     /// </summary>
     public class frm_newcust : Form
     {
@@ -21,21 +22,21 @@ namespace Appointment
         private Label label4;
         private Label label5;
         private Label label6;
-        private TextBox txt_first;
-        private TextBox txt_last;
-        private TextBox txt_company;
-        private TextBox txt_address;
-        private TextBox txt_phone;
-        private TextBox txt_email;
-        private Button button1;
-        private Button button2;
+        protected TextBox txt_first;
+        protected TextBox txt_last;
+        protected TextBox txt_company;
+        protected TextBox txt_address;
+        protected TextBox txt_phone;
+        protected TextBox txt_email;
+        protected Button button1;
+        protected Button button2;
 
         public frm_newcust()
         {
             InitializeComponent();
         }
 
-        private void frm_newcust_Load(object sender, EventArgs e)
+        protected virtual void frm_newcust_Load(object sender, EventArgs e)
         {
             if (GlobalVar.lanGuage == 1)
             {
@@ -53,7 +54,12 @@ namespace Appointment
                 this.Text = isVender == 1 ? "New Vendor" : "New Customer";
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The fields as a contact of kind isvender with id cust_id, or null after a message when
+        /// the first name or company is empty, a given email is malformed, or another contact
+        /// (cust_id left out; -1 leaves none out) has the same names, company and kind.
+        /// </summary>
+        protected CustInfo CheckedFields(long cust_id, int isvender)
         {
             switch (GlobalVar.lanGuage)
             {
@@ -62,41 +68,46 @@ namespace Appointment
                     e2 = "Please enter the company.";
                     e3 = "The email is not valid.";
                     e4 = "This contact already exists.";
-                    e5 = "Add failed.";
                     break;
                 case 1:
                     e1 = "请输入姓氏。";
                     e2 = "请输入公司名。";
                     e3 = "邮箱格式不对。";
                     e4 = "此联系人已存在。";
-                    e5 = "增加失败。";
                     break;
             }
-            CustInfo c = new CustInfo(0, txt_first.Text.Trim(), txt_last.Text.Trim(), txt_company.Text.Trim(),
-                txt_address.Text.Trim(), txt_phone.Text.Trim(), 0, isVender, txt_email.Text.Trim());
+            CustInfo c = new CustInfo(cust_id, txt_first.Text.Trim(), txt_last.Text.Trim(), txt_company.Text.Trim(),
+                txt_address.Text.Trim(), txt_phone.Text.Trim(), 0, isvender, txt_email.Text.Trim());
             if (c.first_name == "")
             {
                 MessageBox.Show(e1);
-                return;
+                return null;
             }
             if (c.company == "")
             {
                 MessageBox.Show(e2);
-                return;
+                return null;
             }
             // An empty email is allowed; only a given one must be well formed.
             if (c.email != "" && !GlobalVar.utility.IsValidEmail(c.email))
             {
                 MessageBox.Show(e3);
-                return;
+                return null;
             }
-            // existCompany returns 0 when a contact with these four values exists; -1 excludes
-            // no contact from the comparison.
-            if (sqlite_utility.existCompany(c.first_name, c.last_name, c.company, isVender, -1) == 0)
+            // existCompany returns 0 when such a contact exists.
+            if (sqlite_utility.existCompany(c.first_name, c.last_name, c.company, isvender, cust_id) == 0)
             {
                 MessageBox.Show(e4);
-                return;
+                return null;
             }
+            return c;
+        }
+
+        protected virtual void button1_Click(object sender, EventArgs e)
+        {
+            e5 = GlobalVar.lanGuage == 1 ? "增加失败。" : "Add failed.";
+            CustInfo c = CheckedFields(-1, isVender);
+            if (c == null) return;
             long cust_id = sqlite_utility.insertCustInfo_dapper(c);
             if (cust_id < 0)
             {
@@ -115,7 +126,7 @@ namespace Appointment
             txt_first.Focus();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        protected virtual void button2_Click(object sender, EventArgs e)
         {
             Close();
         }
