@@ -66,7 +66,10 @@ namespace Appointment
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
-            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            // A fixed height shows both lines (date, weekday) of each header; Mono does not grow
+            // an auto-sized header for them.
+            this.dataGridView1.ColumnHeadersHeight = 44;
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.TW,
             this.W1,
@@ -89,7 +92,7 @@ namespace Appointment
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.RowHeadersWidth = 51;
-            this.dataGridView1.Size = new System.Drawing.Size(1430, 575);
+            this.dataGridView1.Size = new System.Drawing.Size(1430, 600);
             this.dataGridView1.TabIndex = 2;
             this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
             // 
@@ -280,7 +283,7 @@ namespace Appointment
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(120F, 120F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(1512, 872);
+            this.ClientSize = new System.Drawing.Size(1512, 897);
             this.Controls.Add(this.monthCalendar5);
             this.Controls.Add(this.monthCalendar4);
             this.Controls.Add(this.monthCalendar3);
