@@ -59,11 +59,9 @@ namespace Appointment.Tests
             TestSupport.LoggedIn();
             using (frm_cust fc = TestSupport.Shown(new frm_cust()))
             {
-                // Asserts stay outside the handle. The steps are posted to the dialog's own loop:
-                // under Mono the answering timer does not tick again while its handler runs, so the
-                // message boxes they show must open after the handler has returned.
+                // Asserts stay outside the handle.
                 string afterBadEmail = null, afterAdd = null;
-                List<string> messages = TestSupport.Run(() => TestSupport.Call(fc, "newCustomerToolStripMenuItem_Click"), f => f.BeginInvoke((MethodInvoker)delegate
+                List<string> messages = TestSupport.Run(() => TestSupport.Call(fc, "newCustomerToolStripMenuItem_Click"), f =>
                 {
                     Fill(f, "Ann", "Lee", "Acme", "555", "ann@");
                     TestSupport.Call(f, "button1_Click");
@@ -74,7 +72,7 @@ namespace Appointment.Tests
                     Fill(f, "Ann", "Lee", "Acme", "", "");
                     TestSupport.Call(f, "button1_Click");
                     TestSupport.Call(f, "button2_Click");
-                }));
+                });
                 Assert.Equal(new[] { "The email is not valid.", "This contact already exists." }, messages);
                 Assert.Equal("Ann", afterBadEmail);
                 Assert.Equal("", afterAdd);
@@ -100,7 +98,7 @@ namespace Appointment.Tests
                 grid.CurrentCell = grid.Rows[0].Cells["first_name"];
                 string shown = null;
                 DialogResult afterClash = DialogResult.Abort;
-                List<string> messages = TestSupport.Run(() => TestSupport.Call(fc, "editCustomerToolStripMenuItem_Click"), f => f.BeginInvoke((MethodInvoker)delegate
+                List<string> messages = TestSupport.Run(() => TestSupport.Call(fc, "editCustomerToolStripMenuItem_Click"), f =>
                 {
                     shown = TestSupport.Get<TextBox>(f, "txt_phone").Text;
                     Fill(f, "Bob", "Ray", "Acme", "222", "");
@@ -108,7 +106,7 @@ namespace Appointment.Tests
                     afterClash = f.DialogResult;
                     Fill(f, "Ann", "Lee", "Acme", "222", "ann@acme.com");
                     TestSupport.Call(f, "button1_Click");
-                }));
+                });
                 Assert.Equal(new[] { "This contact already exists." }, messages);
                 Assert.Equal("111", shown);
                 Assert.Equal(DialogResult.None, afterClash);

@@ -55,7 +55,9 @@ namespace Appointment.Tests
                         messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         f.DialogResult = answer;
                     }
-                    else if (handle != null) handle(f);
+                    // Posted, so the tick ends first: a message box the handle's steps open is
+                    // then answered by a later tick (Mono's timer does not tick inside its own).
+                    else if (handle != null) f.BeginInvoke((MethodInvoker)(() => handle(f)));
                     else f.DialogResult = DialogResult.Cancel;
                 }
             };
