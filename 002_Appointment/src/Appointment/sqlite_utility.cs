@@ -18,7 +18,13 @@ namespace Appointment
     {
         public static string strSqliteSource = "Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "appointment.db");
 
-        const string apptSelect = "SELECT a.app_id, a.cust_id, trim(ifnull(c.first_name, '') || ' ' || ifnull(c.last_name, '')), ifnull(c.phone_cell, ''), a.appt_time FROM appt a LEFT JOIN cust_info c ON c.cust_id = a.cust_id ";
+        /// <summary>
+        /// A contact's name (alias c for cust_info), and its company or that name where it has none.
+        /// </summary>
+        const string custName = "trim(ifnull(c.first_name, '') || ' ' || ifnull(c.last_name, ''))";
+        const string companyOrName = "coalesce(nullif(trim(c.company), ''), " + custName + ")";
+
+        const string apptSelect = "SELECT a.app_id, a.cust_id, " + custName + ", ifnull(c.phone_cell, ''), a.appt_time FROM appt a LEFT JOIN cust_info c ON c.cust_id = a.cust_id ";
 
         /// <summary>
         /// Opens the database; a new, empty file first gets the tables of schema.sql.
@@ -305,7 +311,7 @@ namespace Appointment
                     Csr found = cn.QueryFirstOrDefault<Csr>("SELECT * FROM sr WHERE cust_id = @cust_id ORDER BY sr_id", new { cust_id });
                     if (found == null) return "";
                     csr = found;
-                    return cn.ExecuteScalar<string>("SELECT coalesce(nullif(trim(company), ''), trim(ifnull(first_name, '') || ' ' || ifnull(last_name, ''))) FROM cust_info WHERE cust_id = @cust_id", new { cust_id }) ?? "";
+                    return cn.ExecuteScalar<string>("SELECT " + companyOrName + " FROM cust_info c WHERE cust_id = @cust_id", new { cust_id }) ?? "";
                 }
             }
             catch { return ""; }
@@ -571,7 +577,7 @@ namespace Appointment
         /// </summary>
         public static DataTable GetSrSummary()
         {
-            return Table("SELECT coalesce(nullif(trim(c.company), ''), trim(ifnull(c.first_name, '') || ' ' || ifnull(c.last_name, ''))) AS company, s.isReceiving, count(DISTINCT s.sr_id) AS orders, total(i.qty * i.price) AS amount FROM sr s LEFT JOIN cust_info c ON c.cust_id = s.cust_id LEFT JOIN sr_items i ON i.sr_id = s.sr_id GROUP BY s.cust_id, s.isReceiving ORDER BY company, s.isReceiving", null);
+            return Table("SELECT " + companyOrName + " AS company, s.isReceiving, count(DISTINCT s.sr_id) AS orders, total(i.qty * i.price) AS amount FROM sr s LEFT JOIN cust_info c ON c.cust_id = s.cust_id LEFT JOIN sr_items i ON i.sr_id = s.sr_id GROUP BY s.cust_id, s.isReceiving ORDER BY company, s.isReceiving", null);
         }
 
         static DataTable Table(string sql, object param)
