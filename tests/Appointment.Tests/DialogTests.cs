@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ELRORENForm;
+using UTILITY;
 using Xunit;
 
 namespace Appointment.Tests
@@ -77,6 +79,86 @@ namespace Appointment.Tests
                 Appt appt;
                 Assert.Equal(1, sqlite_utility.GetApptByCust(Assert.Single(carl).cust_id, out appt));
                 Assert.Equal(today.ToString("yyyy/MM/dd") + " 03:00 PM", appt.Appt_date);
+                f.Close();
+            }
+        }
+
+        /// <summary>
+        /// Shows the week of day, as a click on it in calendar k does.
+        /// </summary>
+        static void Pick(frm_MakeAppt f, int k, DateTime day)
+        {
+            MonthCalendar cal = TestSupport.Get<MonthCalendar>(f, "monthCalendar" + k);
+            cal.SetDate(day);
+            typeof(frm_MakeAppt).GetMethod("monthCalendar" + k + "_DateSelected", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(f, new object[] { cal, new DateRangeEventArgs(day, day) });
+        }
+
+        /// <summary>
+        /// Double-clicks a slot; the booking dialog goes to book, message boxes get answer.
+        /// </summary>
+        static List<string> DoubleClick(frm_MakeAppt f, int col, int row, Action<Form> book = null, DialogResult answer = DialogResult.OK)
+        {
+            DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
+            grid.ClearSelection();
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.Rows[row].Cells[col].Selected = true;
+            MethodInfo dbl = typeof(frm_MakeAppt).GetMethod("dataGridView1_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            return TestSupport.Run(() => dbl.Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(col, row) }), book, answer);
+        }
+
+        [Fact]
+        public void A_moved_booking_leaves_its_old_slot_to_the_next_customer()
+        {
+            TestSupport.LoggedIn();
+            // A coming week inside one month, so its calendar shows all of it.
+            DateTime monday = DateTime.Today.AddDays(8 - ColumnOf(DateTime.Today));
+            while (monday.Month != monday.AddDays(6).Month) monday = monday.AddDays(7);
+            int k = (monday.Year - DateTime.Today.Year) * 12 + monday.Month - DateTime.Today.Month + 1;
+            long alice = Book("Alice", "Wong", monday.ToString("yyyy/MM/dd") + " 09:00 AM");
+            using (frm_MakeAppt f = TestSupport.Shown(new frm_MakeAppt()))
+            {
+                Pick(f, k, monday);
+                f.cust = sqlite_utility.GetCustById(alice);
+                DoubleClick(f, 5, 12, d => TestSupport.Call(d, "button1_Click"));
+                f.cust = null;
+                DoubleClick(f, 1, 2, d =>
+                {
+                    TestSupport.Get<TextBox>(d, "txt_first").Text = "Dan";
+                    TestSupport.Call(d, "button1_Click");
+                });
+
+                var messages = DoubleClick(f, 1, 2, null, DialogResult.Yes);
+                Assert.Contains(" Dan", Assert.Single(messages));
+                Appt appt;
+                Assert.Equal(1, sqlite_utility.GetApptByCust(alice, out appt));
+                Assert.Equal(monday.AddDays(4).ToString("yyyy/MM/dd") + " 02:00 PM", appt.Appt_date);
+                Assert.Equal("", TestSupport.Get<DataGridView>(f, "dataGridView1").Rows[2].Cells[1].Value);
+                Assert.Equal(0, sqlite_utility.GetAppoints(Utility.ConvertToUnixTime(monday), Utility.ConvertToUnixTime(monday.AddHours(23)), new List<Appt>()));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void A_week_across_a_month_end_shows_the_bookings_of_both_months()
+        {
+            TestSupport.LoggedIn();
+            // The first month end from this month on that falls before a Sunday, so its week
+            // goes on into the next month; calendar k shows that month, k + 1 the next.
+            int k = 1;
+            DateTime last = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
+            if (last.DayOfWeek == DayOfWeek.Sunday) { last = last.AddDays(1).AddMonths(1).AddDays(-1); k = 2; }
+            Book("Dan", "", last.ToString("yyyy/MM/dd") + " 09:00 AM");
+            Book("Eve", "", last.AddDays(1).ToString("yyyy/MM/dd") + " 10:00 AM");
+            using (frm_MakeAppt f = TestSupport.Shown(new frm_MakeAppt()))
+            {
+                DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
+                int col = ColumnOf(last);
+                foreach (var click in new[] { Tuple.Create(k, last), Tuple.Create(k + 1, last.AddDays(1)) })
+                {
+                    Pick(f, click.Item1, click.Item2);
+                    Assert.Equal(new object[] { "Dan", "Eve" }, new[] { grid.Rows[2].Cells[col].Value, grid.Rows[4].Cells[col + 1].Value });
+                }
                 f.Close();
             }
         }

@@ -90,6 +90,8 @@ namespace Appointment
             this.dataGridView1.Location = new System.Drawing.Point(41, 275);
             this.dataGridView1.Margin = new System.Windows.Forms.Padding(4);
             this.dataGridView1.Name = "dataGridView1";
+            // The week is not for typing: a cell left in edit mode would overwrite a booked name.
+            this.dataGridView1.ReadOnly = true;
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.RowHeadersWidth = 51;
             this.dataGridView1.Size = new System.Drawing.Size(1430, 600);

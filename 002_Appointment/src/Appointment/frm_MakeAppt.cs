@@ -119,8 +119,7 @@ namespace Appointment
             // lstDt always gets the full Monday-to-Sunday week, even when the highlight is clipped
             // at a month edge, because the grid always has seven day columns.
             GetDateOfWeek(monthCalendar.SelectionRange.End, lstDt);
-            // populateAppt reads the clipped selection. Days of the shown week that fall in the
-            // neighbouring month get no bookings loaded.
+            // populateAppt loads the bookings of the whole shown week, lstDt.
             populateAppt(monthCalendar);
         }
 
@@ -472,44 +471,48 @@ namespace Appointment
             #region 无人预约
             else
             {
-                frm_newCustForAppt frm = new frm_newCustForAppt();
-                frm.cust = cust;
-                if (frm.ShowDialog() != DialogResult.Cancel)
+                using (frm_newCustForAppt frm = new frm_newCustForAppt())
                 {
-                    Appt newAppt = frm.custAppt;
-                    Appt outAppt = null;
-                    int retd = sqlite_utility.GetApptByCust(newAppt.Cust_id, out outAppt);
-                    string appt_date = GetStrAppt(colIndex, rowIndex);
-                    newAppt.Appt_date = appt_date;
-                    long f = sqlite_utility.updateAppt(newAppt);
-                    newAppt.App_id = f;
-                    lstAppt.Add(newAppt);
-                    this.dataGridView1.Rows[rowIndex].Cells[colIndex].Value = newAppt.Cust_name;
-                    this.dataGridView1.Rows[rowIndex].Cells[colIndex].Style.BackColor = Color.Yellow;
-                    if (outAppt != null)
+                    frm.cust = cust;
+                    if (frm.ShowDialog() != DialogResult.Cancel)
                     {
-                        List<DateTime> lstDt = new List<DateTime>();
-                        DateTime dtOld = Convert.ToDateTime(outAppt.Appt_date);
-                        DateTime dtNew = Convert.ToDateTime(newAppt.Appt_date);
-                        GetDateOfWeek1(dtOld, lstDt);
-                        DateTime startD = lstDt[0];
-                        string strStartOld = startD.ToShortDateString();
-                        lstDt.Clear();
-                        GetDateOfWeek1(dtNew, lstDt);
-                        startD = lstDt[0];
-                        string strStartNew = startD.ToShortDateString();
-                        // This is the same rule as the UsedCust branch: the old cell is cleared
-                        // only when the old booking shares the new one's week.
-                        if (currentCalendar.SelectionRange.Start.Year == dtOld.Year && currentCalendar.SelectionRange.Start.Month == dtOld.Month && strStartOld == strStartNew)
+                        Appt newAppt = frm.custAppt;
+                        Appt outAppt = null;
+                        int retd = sqlite_utility.GetApptByCust(newAppt.Cust_id, out outAppt);
+                        string appt_date = GetStrAppt(colIndex, rowIndex);
+                        newAppt.Appt_date = appt_date;
+                        long f = sqlite_utility.updateAppt(newAppt);
+                        newAppt.App_id = f;
+                        // A contact has one booking: a moved one leaves its old entry.
+                        lstAppt.RemoveAll(x => x.Cust_id == newAppt.Cust_id);
+                        lstAppt.Add(newAppt);
+                        this.dataGridView1.Rows[rowIndex].Cells[colIndex].Value = newAppt.Cust_name;
+                        this.dataGridView1.Rows[rowIndex].Cells[colIndex].Style.BackColor = Color.Yellow;
+                        if (outAppt != null)
                         {
-                            int col = dtOld.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)dtOld.DayOfWeek;
-                            string tim = dtOld.ToString("hh:mm tt");
-                            var rowInde = lstTime.IndexOf(tim);
-                            dataGridView1.Rows[rowInde].Cells[col].Value = "";
-                            dataGridView1.Rows[rowInde].Cells[col].Style.BackColor = Color.White;
+                            List<DateTime> lstDt = new List<DateTime>();
+                            DateTime dtOld = Convert.ToDateTime(outAppt.Appt_date);
+                            DateTime dtNew = Convert.ToDateTime(newAppt.Appt_date);
+                            GetDateOfWeek1(dtOld, lstDt);
+                            DateTime startD = lstDt[0];
+                            string strStartOld = startD.ToShortDateString();
+                            lstDt.Clear();
+                            GetDateOfWeek1(dtNew, lstDt);
+                            startD = lstDt[0];
+                            string strStartNew = startD.ToShortDateString();
+                            // This is the same rule as the UsedCust branch: the old cell is cleared
+                            // only when the old booking shares the new one's week.
+                            if (currentCalendar.SelectionRange.Start.Year == dtOld.Year && currentCalendar.SelectionRange.Start.Month == dtOld.Month && strStartOld == strStartNew)
+                            {
+                                int col = dtOld.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)dtOld.DayOfWeek;
+                                string tim = dtOld.ToString("hh:mm tt");
+                                var rowInde = lstTime.IndexOf(tim);
+                                dataGridView1.Rows[rowInde].Cells[col].Value = "";
+                                dataGridView1.Rows[rowInde].Cells[col].Style.BackColor = Color.White;
+                            }
                         }
-                    }
 
+                    }
                 }
                 currentCalendar.Focus();
             }
@@ -520,10 +523,10 @@ namespace Appointment
             ClearDatagrid();
             long startlong;
             long endlong;
-            startlong = Utility.ConvertToUnixTime(monthCalendar.SelectionStart);
-            // SelectionEnd is at midnight. Adding 23 hours carries the range past the 05:00 PM
+            startlong = Utility.ConvertToUnixTime(lstDt[0].Date);
+            // The Sunday is at midnight. Adding 23 hours carries the range past the 05:00 PM
             // slot of the last day; for example, 31 Jan 00:00 becomes 31 Jan 23:00.
-            endlong = Utility.ConvertToUnixTime(monthCalendar.SelectionEnd.AddHours(23));
+            endlong = Utility.ConvertToUnixTime(lstDt[6].Date.AddHours(23));
 
             // A negative result is reported, and the grid stays cleared.
             int ret = sqlite_utility.GetAppoints(startlong, endlong, lstAppt);
@@ -618,6 +621,8 @@ namespace Appointment
                 dataGridView1.Columns[j + 1].HeaderText = s;
                 j++;
             }
+            // Mono does not repaint the grid for new header texts.
+            dataGridView1.Invalidate();
 
         }
 
