@@ -13,12 +13,13 @@ namespace Appointment.Tests
     public class ProductOrderTests
     {
         [Fact]
-        public void A_product_made_in_the_list_is_found_by_barcode_and_picker_and_a_taken_sku_is_refused()
+        public void A_product_made_in_the_list_is_found_by_barcode_and_picker_a_taken_sku_is_refused_and_groups_switch()
         {
             TestSupport.LoggedIn();
             using (frm_inven f = TestSupport.Shown(new frm_inven { isEdit = true }))
             {
                 TreeView tree = TestSupport.Get<TreeView>(f, "treeView1");
+                DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
                 TestSupport.Run(() => TestSupport.Call(f, "btn_newgroup_Click"), w => AnswerInput(w, "Tools"));
                 Assert.Equal("Tools", tree.SelectedNode.Text);
 
@@ -28,7 +29,23 @@ namespace Appointment.Tests
                 TestSupport.Get<NumericUpDown>(f, "num_price").Value = 12.5m;
                 Assert.Empty(TestSupport.Run(() => TestSupport.Call(f, "btn_new_Click")));
                 Assert.Equal(new[] { "This sku is already used" }, TestSupport.Run(() => TestSupport.Call(f, "btn_new_Click")));
-                Assert.Single(TestSupport.Get<DataGridView>(f, "dataGridView1").Rows);
+                Assert.Single(grid.Rows);
+
+                // A second product in Tools and the group Nails (under Tools) of one product; then Nails
+                // while Tools' second row is current, and deleting that row: under Mono the rebinds threw.
+                TestSupport.Get<TextBox>(f, "txt_sku").Text = "T-101";
+                TestSupport.Call(f, "btn_new_Click");
+                TestSupport.Run(() => TestSupport.Call(f, "btn_newgroup_Click"), w => AnswerInput(w, "Nails"));
+                TestSupport.Get<TextBox>(f, "txt_sku").Text = "N-1";
+                TestSupport.Call(f, "btn_new_Click");
+                tree.SelectedNode = tree.Nodes[0];
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Assert.Equal("N-1", TestSupport.Get<TextBox>(f, "txt_sku").Text);
+                tree.SelectedNode = tree.Nodes[0];
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                Assert.Equal(new[] { "Delete the product T-101?" }, TestSupport.Run(() => TestSupport.Call(f, "btn_delete_Click"), null, DialogResult.Yes));
+                Assert.Equal("T-100", TestSupport.Get<TextBox>(f, "txt_sku").Text);
             }
 
             // The order form and the picker in Chinese: their Load sets the Chinese column texts.
@@ -51,22 +68,34 @@ namespace Appointment.Tests
         }
 
         [Fact]
-        public void Next_Order_stores_orders_moves_the_stock_refuses_bad_ones_and_tracking_lists_them()
+        public void Next_Order_stores_orders_one_after_another_moves_the_stock_refuses_bad_ones_and_tracking_lists_them()
         {
             TestSupport.LoggedIn();
             long node = sqlite_utility.insertNode("Tools", 0);
             sqlite_utility.insertInven(new CINVEN(0, "T-100", node, "pcs", "Hammer", 0, 12.5m));
             long cust = sqlite_utility.insertCustInfo_dapper(new CustInfo(0, "Ann", "Lee", "ACME"));
+            string[] print = { "Do you want pring the Order?" };
 
-            Assert.Equal(new[] { "Select cumpany" }, Order(1, -1, 5));
-            Assert.Equal(new[] { "Choose inventory" }, Order(1, cust, 0));
-            Assert.Equal(new[] { "Do you want pring the Order?" }, Order(1, cust, 5));
-            Assert.Equal(5m, Stock());
-            Assert.StartsWith("Not enough stock:", Assert.Single(Order(0, cust, 7)));
-            Assert.Equal(5m, Stock());
-            Assert.Equal(new[] { "Do you want pring the Order?" }, Order(0, cust, 2));
-            Assert.Equal(3m, Stock());
-            Assert.Equal(2, sqlite_utility.GetSrAmountByCust(cust).Rows.Count);
+            // Two orders in one window: the second's first line is read while the first's second line
+            // was current (under Mono that rebind threw).
+            using (frm_sr sr = Window(1))
+            {
+                Assert.Equal(new[] { "Select cumpany" }, Order(sr, -1));
+                Assert.Equal(new[] { "Choose inventory" }, Order(sr, cust));
+                Assert.Equal(print, Order(sr, cust, 3, 2));
+                Assert.Equal(print, Order(sr, cust, 1));
+            }
+            Assert.Equal(6m, Stock());
+            using (frm_sr sr = Window(0))
+            {
+                Assert.StartsWith("Not enough stock:", Assert.Single(Order(sr, cust, 2, 2, 7)));
+                Assert.Equal(6m, Stock());
+                // Delete Item on the last of the three lines, the current one.
+                TestSupport.Call(sr, "button2_Click");
+                Assert.Equal(print, Order(sr, cust));
+            }
+            Assert.Equal(2m, Stock());
+            Assert.Equal(3, sqlite_utility.GetSrAmountByCust(cust).Rows.Count);
 
             // Tracking from the product list: this year's receiving, then its shipping.
             string[] seen = null;
@@ -83,7 +112,7 @@ namespace Appointment.Tests
                     w.DialogResult = DialogResult.Cancel;
                 });
             }
-            Assert.Equal(new[] { "1 62.5", "1 25" }, seen);
+            Assert.Equal(new[] { "3 75", "2 50" }, seen);
         }
 
         [Fact]
@@ -108,29 +137,37 @@ namespace Appointment.Tests
         }
 
         /// <summary>
-        /// A new frm_sr of the kind given, dated 1 January, with the company cust (none when -1) set as button3
-        /// does and, when qty is above 0, one line of T-100 read by the barcode box; Next Order
-        /// answered No. Returns the messages.
+        /// A new frm_sr of the kind given, dated 1 January: tracking lists its orders in this year.
         /// </summary>
-        static List<string> Order(int kind, long cust, decimal qty)
+        static frm_sr Window(int kind)
         {
-            using (frm_sr sr = TestSupport.Shown(new frm_sr(kind)))
+            frm_sr sr = TestSupport.Shown(new frm_sr(kind));
+            TestSupport.Get<DateTimePicker>(sr, "dateTimePicker1").Value = new DateTime(DateTime.Now.Year, 1, 1);
+            return sr;
+        }
+
+        /// <summary>
+        /// In sr: the company cust set as button3 does (none when -1), a line of T-100 read by the
+        /// barcode box for each qty, its qty entered in its cell (the line becomes the current row),
+        /// and Next Order answered No. Returns the messages.
+        /// </summary>
+        static List<string> Order(frm_sr sr, long cust, params decimal[] qty)
+        {
+            DataGridView grid = TestSupport.Get<DataGridView>(sr, "dataGridView1");
+            if (cust >= 0)
             {
-                // Dated 1 January: tracking lists it in this year, not the last.
-                TestSupport.Get<DateTimePicker>(sr, "dateTimePicker1").Value = new DateTime(DateTime.Now.Year, 1, 1);
-                if (cust >= 0)
-                {
-                    sr.cust_info = sqlite_utility.GetCustById(cust);
-                    sr.cust_id = cust;
-                }
-                if (qty > 0)
-                {
-                    TestSupport.Get<TextBox>(sr, "txt_code").Text = "T-100";
-                    TestSupport.Call(sr, "txt_code_Validated");
-                    sr.lstSrItems[0].qty = qty;
-                }
-                return TestSupport.Run(() => TestSupport.Call(sr, "button4_Click"), null, DialogResult.No);
+                sr.cust_info = sqlite_utility.GetCustById(cust);
+                sr.cust_id = cust;
             }
+            foreach (decimal q in qty)
+            {
+                TestSupport.Get<TextBox>(sr, "txt_code").Text = "T-100";
+                TestSupport.Call(sr, "txt_code_Validated");
+                int i = sr.lstSrItems.Count - 1;
+                grid.CurrentCell = grid.Rows[i].Cells["col_qty"];
+                sr.lstSrItems[i].qty = q;
+            }
+            return TestSupport.Run(() => TestSupport.Call(sr, "button4_Click"), null, DialogResult.No);
         }
 
         static decimal Stock()

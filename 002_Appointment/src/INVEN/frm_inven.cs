@@ -130,8 +130,10 @@ namespace INVEN
         private void FillGrid(long inv_id)
         {
             sqlite_utility.GetInvenByNode(SelectedNodeId(), lstInven);
-            // A plain List raises no change events, so the grid is unbound and rebound.
+            // A plain List raises no change events, so the grid is unbound and rebound, its
+            // CurrencyManager refreshed between: Mono throws on a position left past the list's end.
             dataGridView1.DataSource = null;
+            ((CurrencyManager)BindingContext[lstInven]).Refresh();
             dataGridView1.DataSource = lstInven;
             foreach (DataGridViewRow r in dataGridView1.Rows)
                 if (((CINVEN)r.DataBoundItem).inv_id == inv_id)

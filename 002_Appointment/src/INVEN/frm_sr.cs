@@ -99,8 +99,10 @@ namespace INVEN
                     // are the editable ones in the grid.
                     lstSrItems.Add(new Csr_items1(f.selectedInven.descript, f.selectedInven.unit, sr_id, f.selectedInven.sku, f.selectedInven.price, 0, f.selectedInven.inv_id, 0, 0));
                     // The grid is bound to a plain List, which raises no change events, so it is
-                    // unbound and rebound to show the new row.
+                    // unbound and rebound to show the new row, its CurrencyManager refreshed between
+                    // (Mono throws on a position left past the list's end).
                     dataGridView1.DataSource = null;
+                    ((CurrencyManager)BindingContext[lstSrItems]).Refresh();
                     dataGridView1.DataSource = lstSrItems;                    
                 }
             }
@@ -319,6 +321,7 @@ namespace INVEN
             {
                 lstSrItems.Add(new Csr_items1(cinven.descript, cinven.unit, sr_id, cinven.sku, cinven.price, 0, cinven.inv_id, 0, 0));
                 dataGridView1.DataSource = null;
+                ((CurrencyManager)BindingContext[lstSrItems]).Refresh();
                 dataGridView1.DataSource = lstSrItems;
                 txt_code.Text = "";
             }
@@ -338,6 +341,7 @@ namespace INVEN
                 {
                     lstSrItems.Add(new Csr_items1(f.selectedInven.descript, f.selectedInven.unit, sr_id, f.selectedInven.sku, f.selectedInven.price, 0, f.selectedInven.inv_id, 0, 0));
                     dataGridView1.DataSource = null;
+                    ((CurrencyManager)BindingContext[lstSrItems]).Refresh();
                     dataGridView1.DataSource = lstSrItems;
                 }
             }
@@ -375,6 +379,7 @@ namespace INVEN
             lstSrItems.RemoveAt(i);
 
             dataGridView1.DataSource = null;
+            ((CurrencyManager)BindingContext[lstSrItems]).Refresh();
             dataGridView1.DataSource = lstSrItems;
 
         }
