@@ -138,6 +138,8 @@ namespace INVEN
             e1 = UTILITY.GlobalVar.lanGuage == 1 ? "打印失败。" : "Print failed.";
             try
             {
+                // The preview leaves its own (preview) print controller on the document.
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
             catch (Exception ex)
