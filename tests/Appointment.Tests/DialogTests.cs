@@ -127,6 +127,15 @@ namespace Appointment.Tests
                 Assert.Equal(new[] { "Password changed." }, messages);
                 Assert.NotNull(sqlite_utility.ValidUserPass("admin", "n3w"));
                 Assert.Null(sqlite_utility.ValidUserPass("admin", ""));
+
+                // The login checks ValidUserPass(name, typed.Trim()): a password with surrounding
+                // spaces, as old or new, logs in as typed.
+                TestSupport.Get<TextBox>(f, "txt_old").Text = " n3w ";
+                TestSupport.Get<TextBox>(f, "txt_new").Text = " pw 9 ";
+                TestSupport.Get<TextBox>(f, "txt_new2").Text = " pw 9 ";
+                messages = TestSupport.Run(() => TestSupport.Call(f, "button1_Click"));
+                Assert.Equal(new[] { "Password changed." }, messages);
+                Assert.NotNull(sqlite_utility.ValidUserPass("admin", " pw 9 ".Trim()));
                 f.Close();
             }
         }

@@ -71,7 +71,7 @@ namespace ELRORENForm
                 return;
             }
 
-            users u = sqlite_utility.ValidUserPass(name, txt_old.Text);
+            users u = sqlite_utility.ValidUserPass(name, txt_old.Text.Trim());
             if (u == null)
             {
                 MessageBox.Show(e2);
@@ -84,7 +84,7 @@ namespace ELRORENForm
                 return;
             }
 
-            if (sqlite_utility.UpdataUserPasswd(u.user_id, txt_new.Text) < 0)
+            if (sqlite_utility.UpdataUserPasswd(u.user_id, txt_new.Text.Trim()) < 0)
             {
                 MessageBox.Show(e4);
                 return;
