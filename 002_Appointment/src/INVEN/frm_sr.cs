@@ -561,7 +561,7 @@ namespace INVEN
             // 
             this.label5.Location = new Point(72, 60);
             this.label5.Name = "label5";
-            this.label5.Size = new Size(48, 13);
+            this.label5.Size = new Size(48, 18);
             this.label5.TabIndex = 45;
             this.label5.Text = "Date";
             this.label5.TextAlign = ContentAlignment.MiddleRight;
@@ -615,7 +615,7 @@ namespace INVEN
             this.label1.Location = new Point(64, 89);
             this.label1.Margin = new Padding(2, 0, 2, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(56, 13);
+            this.label1.Size = new Size(56, 18);
             this.label1.TabIndex = 51;
             this.label1.Text = "Description";
             this.label1.TextAlign = ContentAlignment.MiddleRight;
