@@ -16,6 +16,9 @@ namespace CloudDataGuard
         {
             s1 = s0;
             InitializeComponent();
+            // Set before the handle exists: under Mono setting it in OnLoad makes a new handle and
+            // runs OnLoad again, so the start-up calendar comes back once closed.
+            ShowInTaskbar = false; // Remove from taskbar.
             trayMenu = new ContextMenu();
             // Only values 0 (English) and 1 (Chinese) add menu items; any other value leaves the
             // menu empty.
@@ -101,6 +104,9 @@ namespace CloudDataGuard
             // Disposing the icon before exiting removes it from the notification area at once.
             trayIcon.Dispose();
             Application.Exit();
+            // Under Mono, Application.Exit called inside a modal loop (the calendar's) ends only that
+            // loop and the process stays.
+            Environment.Exit(0);
         }
 
 
@@ -139,11 +145,12 @@ namespace CloudDataGuard
         {
             // Set before base.OnLoad so the tray form never shows.
             Visible = false; // Hide form window.
-            ShowInTaskbar = false; // Remove from taskbar.
 
             base.OnLoad(e);
 
-            mainForm();
+            // Posted: Mono shows the form on return from OnLoad, so it is hidden again before the
+            // calendar opens.
+            BeginInvoke((MethodInvoker)delegate { Visible = false; mainForm(); });
         }
 
         private void trayIcon_MouseUp(object sender, MouseEventArgs e)
