@@ -216,7 +216,7 @@ namespace Appointment {
                 return;
             }
             DialogResult d = new DialogResult();
-            d = cust.ShowDialog();
+            using (cust) d = cust.ShowDialog();
             // When contacts were added, the grid shows only those new rows in place of lstCust.
             // The full list comes back on the next search or radio click.
             if (cust.LstNewCust.Count > 0) {
@@ -234,7 +234,7 @@ namespace Appointment {
                 frm_modicust cust1 = new frm_modicust();
                 DialogResult d = new DialogResult();
                 cust1.cust = cust;
-                d = cust1.ShowDialog();
+                using (cust1) d = cust1.ShowDialog();
                 switch (GlobalVar.lanGuage) {
                     case 0: // "English";
                         e1 = "Update failed.";

@@ -137,7 +137,7 @@ namespace CloudDataGuard
                 Appointment.frm_MakeAppt form1 = new Appointment.frm_MakeAppt();
                 // ShowDialog blocks until frm_MakeAppt closes, so a call from OnLoad or the menu waits
                 // there.
-                form1.ShowDialog();
+                using (form1) form1.ShowDialog();
             }
         }
 
