@@ -37,6 +37,7 @@ namespace ELROREN
             Stream imageStream = assembly.GetManifestResourceStream("FENVINIA.extrabytes.jpg");
             fromExtraBytes = new byte[imageStream.Length];
             imageStream.Read(fromExtraBytes, 0, fromExtraBytes.Length);
+            imageStream.Dispose();
            
             
         }

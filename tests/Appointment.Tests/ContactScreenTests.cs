@@ -114,6 +114,35 @@ namespace Appointment.Tests
                 Assert.Equal("222", stored.phone_cell);
                 Assert.Equal("ann@acme.com", stored.email);
                 Assert.Equal("222", grid.Rows[0].Cells["phone_cell"].Value);
+
+                // In Chinese each name goes into its own cell too.
+                GlobalVar.lanGuage = 1;
+                TestSupport.Run(() => TestSupport.Call(fc, "editCustomerToolStripMenuItem_Click"), f =>
+                {
+                    Fill(f, "Ann", "Lim", "Acme", "222", "");
+                    TestSupport.Call(f, "button1_Click");
+                });
+                Assert.Equal(new object[] { "Ann", "Lim" }, new[] { grid.Rows[0].Cells["first_name"].Value, grid.Rows[0].Cells["last_name"].Value });
+            }
+        }
+
+        [Fact]
+        public void Appointment_button_shows_the_selected_contacts_booking_and_nothing_without_a_selection()
+        {
+            TestSupport.LoggedIn();
+            long ann = sqlite_utility.insertCustInfo_dapper(new CustInfo(0, "Ann", "Lee", "Acme"));
+            sqlite_utility.updateAppt(new Appt { Cust_id = ann, Appt_date = "2030/05/06 09:00 AM" });
+            using (frm_cust fc = TestSupport.Shown(new frm_cust()))
+            {
+                string shown = null;
+                TestSupport.Run(() => TestSupport.Call(fc, "btn_appt_Click"), f =>
+                {
+                    shown = TestSupport.Get<Label>(f, "label1").Text;
+                    f.Close();
+                });
+                Assert.Equal("2030/05/06 09:00 AM   Ann Lee", shown);
+                TestSupport.Get<DataGridView>(fc, "dataGridView1").ClearSelection();
+                Assert.Empty(TestSupport.Run(() => TestSupport.Call(fc, "btn_appt_Click")));
             }
         }
 

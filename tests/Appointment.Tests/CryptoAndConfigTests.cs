@@ -36,6 +36,12 @@ namespace Appointment.Tests
         }
 
         [Fact]
+        public void A_Chinese_numeral_keeps_the_one_of_a_bare_ten_before_a_larger_unit()
+        {
+            Assert.Equal(150000, Utility.ParseCnToInt("十五万"));
+        }
+
+        [Fact]
         public void AES_round_trips_and_a_wrong_password_fails()
         {
             TestSupport.LoggedIn();

@@ -32,23 +32,33 @@ namespace Appointment.Tests
             TestSupport.LoggedIn();
             // Today is always in the current week and in the month calendar 1 shows.
             DateTime today = DateTime.Today;
-            Book("Ann", "Lee", today.ToString("yyyy/MM/dd") + " 09:00 AM");
+            long ann = Book("Ann", "Lee", today.ToString("yyyy/MM/dd") + " 09:00 AM");
             Book("Bob", "", today.ToString("yyyy/MM/dd") + " 12:30 PM");
 
-            using (frm_MakeAppt f = TestSupport.Shown(new frm_MakeAppt()))
+            // Under a culture with other day names and AM/PM designators, as on a Chinese system.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
+            try
             {
-                DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
-                int col = ColumnOf(today);
-                Assert.Equal("Ann Lee", grid.Rows[2].Cells[col].Value);
-                Assert.Equal("12:30 PM", grid.Rows[9].Cells[0].Value);
-                Assert.Equal("Bob", grid.Rows[9].Cells[col].Value);
+                using (frm_MakeAppt f = TestSupport.Shown(new frm_MakeAppt()))
+                {
+                    Appt appt;
+                    sqlite_utility.GetApptByCust(ann, out appt);
+                    Assert.Equal(today.ToString("yyyy/MM/dd") + " 09:00 AM", appt.Appt_date);
+                    DataGridView grid = TestSupport.Get<DataGridView>(f, "dataGridView1");
+                    int col = ColumnOf(today);
+                    Assert.Equal("Ann Lee", grid.Rows[2].Cells[col].Value);
+                    Assert.Equal("12:30 PM", grid.Rows[9].Cells[0].Value);
+                    Assert.Equal("Bob", grid.Rows[9].Cells[col].Value);
 
-                DateTime monday = today.AddDays(1 - col);
-                string[] days = { "MON", "TUE", "WED", "THU", "FRI", "SAT", "SUN" };
-                for (int i = 1; i <= 7; i++)
-                    Assert.Equal(monday.AddDays(i - 1).ToString("yyyy/MM/dd") + " \n" + days[i - 1], grid.Columns[i].HeaderText);
-                f.Close();
+                    DateTime monday = today.AddDays(1 - col);
+                    string[] days = { "MON", "TUE", "WED", "THU", "FRI", "SAT", "SUN" };
+                    for (int i = 1; i <= 7; i++)
+                        Assert.Equal(monday.AddDays(i - 1).ToString("yyyy/MM/dd") + " \n" + days[i - 1], grid.Columns[i].HeaderText);
+                    f.Close();
+                }
             }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -80,6 +80,10 @@ namespace Appointment.Tests
             // was current (under Mono that rebind threw).
             using (frm_sr sr = Window(1))
             {
+                // Delete Item on the fresh form, where only the new-item row can be clicked.
+                DataGridView grid = TestSupport.Get<DataGridView>(sr, "dataGridView1");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                TestSupport.Call(sr, "button2_Click");
                 Assert.Equal(new[] { "Select cumpany" }, Order(sr, -1));
                 Assert.Equal(new[] { "Choose inventory" }, Order(sr, cust));
                 Assert.Equal(print, Order(sr, cust, 3, 2));

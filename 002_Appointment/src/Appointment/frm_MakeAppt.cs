@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using UTILITY;
 
@@ -171,8 +172,9 @@ namespace Appointment
             }
 
             lstW_en = new List<string>() { "MON", "TUE", "WED", "THU", "FRI", "SAT", "SUN" };
-            // Each label must match DateTime.ToString("hh:mm tt"), because rows are found by
-            // IndexOf on that text. The list index equals the grid row index.
+            // Each label must match DateTime.ToString("hh:mm tt") in the invariant culture,
+            // because rows are found by IndexOf on that text. The list index equals the grid row
+            // index.
             lstTime.Add("08:00 AM");
             lstTime.Add("08:30 AM");
             lstTime.Add("09:00 AM");
@@ -339,7 +341,7 @@ namespace Appointment
                                 // Grid columns run from Monday=1 to Sunday=7, while DayOfWeek
                                 // counts Sunday as 0.
                                 int col = dtOld.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)dtOld.DayOfWeek;
-                                string tim = dtOld.ToString("hh:mm tt");
+                                string tim = dtOld.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                                 var rowInde = lstTime.IndexOf(tim);
                                 dataGridView1.Rows[rowInde].Cells[col].Value = "";
                                 dataGridView1.Rows[rowInde].Cells[col].Style.BackColor = Color.White;
@@ -454,7 +456,7 @@ namespace Appointment
                         int z = sqlite_utility.DeleteAppt(id1);
                         if (z < 0)
                         {
-                            MessageBox.Show(e2);
+                            MessageBox.Show(GlobalVar.lanGuage == 0 ? "Delete failed." : "删除失败。");
                             return;
                         }
                         lstAppt.RemoveAt(findIndex);
@@ -505,7 +507,7 @@ namespace Appointment
                             if (currentCalendar.SelectionRange.Start.Year == dtOld.Year && currentCalendar.SelectionRange.Start.Month == dtOld.Month && strStartOld == strStartNew)
                             {
                                 int col = dtOld.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)dtOld.DayOfWeek;
-                                string tim = dtOld.ToString("hh:mm tt");
+                                string tim = dtOld.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                                 var rowInde = lstTime.IndexOf(tim);
                                 dataGridView1.Rows[rowInde].Cells[col].Value = "";
                                 dataGridView1.Rows[rowInde].Cells[col].Style.BackColor = Color.White;
@@ -542,10 +544,10 @@ namespace Appointment
                     DateTime dt = Convert.ToDateTime(item.Appt_date);
                     // The stored time must format exactly like an lstTime label for the row to be
                     // found.
-                    var rowIndx = lstTime.IndexOf(dt.ToString("hh:mm tt"));
-                    // lstW_en stays English whatever the display language, so the column does not
-                    // depend on lstW. The +1 skips the time column.
-                    colIndex = lstW_en.IndexOf(dt.ToString("ddd").ToUpper()) + 1;
+                    var rowIndx = lstTime.IndexOf(dt.ToString("hh:mm tt", CultureInfo.InvariantCulture));
+                    // lstW_en stays English whatever the display language and culture, so the
+                    // column does not depend on lstW. The +1 skips the time column.
+                    colIndex = lstW_en.IndexOf(dt.ToString("ddd", CultureInfo.InvariantCulture).ToUpper()) + 1;
                     dataGridView1.Rows[rowIndx].Cells[colIndex].Value = item.Cust_name;
                     dataGridView1.Rows[rowIndx].Cells[colIndex].Style.BackColor = Color.Yellow;
                 }

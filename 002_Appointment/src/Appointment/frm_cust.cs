@@ -119,6 +119,7 @@ namespace Appointment {
             }
         }
         private void btn_appt_Click(object sender, EventArgs e) {
+            if (dataGridView1.SelectedRows.Count == 0) return;
             // Cells[0] holds the cust_id of the selected row.
             long cust_id = (long)dataGridView1.SelectedRows[0].Cells[0].Value;
             frm_appt f = new frm_appt();

@@ -40,7 +40,9 @@ namespace Appointment
 
         static Appt ToAppt((long app_id, long cust_id, string name, string phone, long appt_time) r)
         {
-            return new Appt { App_id = r.app_id, Cust_id = r.cust_id, Cust_name = r.name, Phone_cell = r.phone, Appt_date = Utility.UnixTimeToDateTime(r.appt_time).ToString("yyyy/MM/dd hh:mm tt") };
+            // The key frm_MakeAppt.GetStrAppt builds: the culture's date, the time in English.
+            DateTime t = Utility.UnixTimeToDateTime(r.appt_time);
+            return new Appt { App_id = r.app_id, Cust_id = r.cust_id, Cust_name = r.name, Phone_cell = r.phone, Appt_date = t.ToString("yyyy/MM/dd ") + t.ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) };
         }
 
         public static int getSettingValue(Dictionary<string, string> dicSettings)

@@ -37,16 +37,13 @@ namespace INVEN
 
 
         /// <summary>
-        /// The stream is disposed right after loading. GDI+ can need the stream for the image's
-        /// lifetime, so later use of the image may fail.
+        /// The stream is left open: GDI+ can need it for the image's lifetime.
         /// </summary>
         public static Image byteArrayToImage(byte[] byteArrayIn)
         {
-            using (var ms = new MemoryStream(byteArrayIn))
-            {
-                Image returnImage = Image.FromStream(ms);
-                return returnImage;
-            }
+            var ms = new MemoryStream(byteArrayIn);
+            Image returnImage = Image.FromStream(ms);
+            return returnImage;
         }
 
 

@@ -221,6 +221,7 @@ namespace INVEN
             }
             catch (Exception)
             {
+                if (sqlCnn != null) sqlCnn.Close();
                 // Any exception in the query or the fill is reported with this same message.
                 MessageBox.Show("Can not open connection ! ");
             }
@@ -326,7 +327,7 @@ namespace INVEN
             listView1.Margin = new Padding(4);
             listView1.Name = "listView1";
             listView1.Size = new System.Drawing.Size(1220, 549);
-            listView1.Sorting = SortOrder.Ascending;
+            listView1.Sorting = SortOrder.None;
             listView1.TabIndex = 32;
             listView1.UseCompatibleStateImageBehavior = false;
             listView1.View = View.Details;

@@ -370,7 +370,8 @@ namespace INVEN
 
         private void button2_Click(object sender, EventArgs e)
         {
-            if (dataGridView1.SelectedRows.Count == 0)
+            // The grid's new-item row lies past the end of lstSrItems and holds no item.
+            if (dataGridView1.SelectedRows.Count == 0 || dataGridView1.SelectedRows[0].Index >= lstSrItems.Count)
                 return;
             // The grid is bound straight to lstSrItems, so the selected row index is the position
             // in the list.

@@ -883,12 +883,12 @@ namespace UTILITY
         {
             try
             {
-                // The writer is not closed if WriteLine throws, which leaves the file handle open
-                // until it is finalized.
-                StreamWriter sw = new StreamWriter(textFilePath);
-                foreach (string s in strings)
-                    sw.WriteLine(s);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(textFilePath))
+                {
+                    foreach (string s in strings)
+                        sw.WriteLine(s);
+                    sw.Close();
+                }
             }
             catch (Exception e)
             {
@@ -908,14 +908,16 @@ namespace UTILITY
             List<string> items = new List<string>();
             try
             {
-                StreamReader sr = new StreamReader(textFilePath);
-                string line = sr.ReadLine();
-                while (line != null)
+                using (StreamReader sr = new StreamReader(textFilePath))
                 {
-                    items.Add(line);
-                    line = sr.ReadLine();
+                    string line = sr.ReadLine();
+                    while (line != null)
+                    {
+                        items.Add(line);
+                        line = sr.ReadLine();
+                    }
+                    sr.Close();
                 }
-                sr.Close();
                 // An empty file returns null, the same as a read failure, not an empty list.
                 if (items.Count == 0) return null;
                 return items;
@@ -1038,13 +1040,10 @@ namespace UTILITY
         /// <returns></returns>
         public static Image byteArrayToImage(byte[] byteArrayIn)
         {
-            using (MemoryStream ms = new MemoryStream(byteArrayIn))
-            {
-                // GDI+ needs the source stream for the life of the image. This stream is disposed
-                // on return, so later use of the image depends on that.
-                Image returnImage = Image.FromStream(ms);
-                return returnImage;
-            }
+            // GDI+ needs the source stream for the life of the image, so it is left open.
+            MemoryStream ms = new MemoryStream(byteArrayIn);
+            Image returnImage = Image.FromStream(ms);
+            return returnImage;
         }
 
         public void readSettins()
@@ -1258,11 +1257,15 @@ namespace UTILITY
                     }
                     continue;
                 }
-                // A smaller place unit (十, 百, 千) inside the current section only sets the
-                // multiplier for the digit to its left.
+                // A smaller place unit (十, 百, 千) inside the current section sets the
+                // multiplier for the digit to its left; leading, it counts as one, as in 十五万.
                 if (cUnit > rsUnit)
                 {
                     rsUnit = cUnit;
+                    if (i == 0)
+                    {
+                        result += unit * rsUnit;
+                    }
                     continue;
                 }
                 result += unit * rsUnit * CharToNumber(cnum[i]);
