@@ -887,7 +887,6 @@ namespace UTILITY
                 {
                     foreach (string s in strings)
                         sw.WriteLine(s);
-                    sw.Close();
                 }
             }
             catch (Exception e)
@@ -916,7 +915,6 @@ namespace UTILITY
                         items.Add(line);
                         line = sr.ReadLine();
                     }
-                    sr.Close();
                 }
                 // An empty file returns null, the same as a read failure, not an empty list.
                 if (items.Count == 0) return null;
