@@ -140,7 +140,7 @@ namespace Appointment
             }
             return startDate;
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void frm_MakeAppt_Load(object sender, EventArgs e)
         {
             currentCalendar = monthCalendar1;
             dataGridView1.Columns[0].Width = 80;

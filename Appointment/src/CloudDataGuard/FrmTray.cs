@@ -134,10 +134,10 @@ namespace CloudDataGuard
 
             if (iLoad == false)
             {
-                Appointment.frm_MakeAppt form1 = new Appointment.frm_MakeAppt();
+                Appointment.frm_MakeAppt form = new Appointment.frm_MakeAppt();
                 // ShowDialog blocks until frm_MakeAppt closes, so a call from OnLoad or the menu waits
                 // there.
-                using (form1) form1.ShowDialog();
+                using (form) form.ShowDialog();
             }
         }
 

@@ -220,7 +220,7 @@ namespace INVEN
         }
       
 
-        private void frm_shipping_Load(object sender, EventArgs e)
+        private void frm_sr_Load(object sender, EventArgs e)
         {
             // Without Custom the designer's Short format applies and CustomFormat is ignored.
             dateTimePicker1.Format = DateTimePickerFormat.Custom;
@@ -757,7 +757,7 @@ namespace INVEN
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "New Order";
             this.FormClosed += new FormClosedEventHandler(this.frm_sr_FormClosed);
-            this.Load += new EventHandler(this.frm_shipping_Load);
+            this.Load += new EventHandler(this.frm_sr_Load);
             ((ISupportInitialize)(this.dataGridView1)).EndInit();
             ((ISupportInitialize)(this.csritems1BindingSource)).EndInit();
             ((ISupportInitialize)(this.cinoutBindingSource)).EndInit();
