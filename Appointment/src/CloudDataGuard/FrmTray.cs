@@ -10,11 +10,11 @@ namespace CloudDataGuard
     {
         private NotifyIcon trayIcon;
         private ContextMenu trayMenu;
-        string s1;
+        string lastLoginName;
 
-        public FrmTray(string s0)
+        public FrmTray(string lastLoginName)
         {
-            s1 = s0;
+            this.lastLoginName = lastLoginName;
             InitializeComponent();
             // Set before the handle exists: under Mono setting it in OnLoad makes a new handle and
             // runs OnLoad again, so the start-up calendar comes back once closed.
@@ -55,10 +55,9 @@ namespace CloudDataGuard
         }
         private void OnExit(Object sender, EventArgs e)
         {
-            string mess,mess1;
+            string mess;
 
             mess = "";
-            mess1 = "";
 
             switch (UTILITY.GlobalVar.lanGuage)
             {

@@ -27,7 +27,7 @@ namespace ELRORENForm
         Button btn_manual;
         ToolStripButton register;
 
-        public string s1 { get; set; }
+        public string LastLoginName { get; set; }
 
         public int RadioIndex { get; set; }
         string[] H_folder = new string[3];

@@ -16,7 +16,7 @@ namespace ELRORENForm
         /// Kept in a static field so the mutex is not collected while the application runs, which
         /// would let a second instance start.
         /// </summary>
-        static System.Threading.Mutex m;
+        static System.Threading.Mutex mutex;
 
         /// <summary>
         /// 应用程序的主入口点。
@@ -24,11 +24,11 @@ namespace ELRORENForm
         [STAThread]
         static void Main(string[] args)
         {
-            bool btheSameprocess = false;
+            bool createdNew = false;
             // The flag is true only when this call created the mutex; the name is the product
             // name, so any copy with the same name counts.
-            m = new System.Threading.Mutex(true, Application.ProductName.ToString(), out btheSameprocess);
-            if (btheSameprocess)
+            mutex = new System.Threading.Mutex(true, Application.ProductName, out createdNew);
+            if (createdNew)
             {
                 string lastLoginName;
                 login lg = new login();
@@ -38,7 +38,7 @@ namespace ELRORENForm
                     Application.Exit();
                     return;
                 }
-                lastLoginName = lg.s1;
+                lastLoginName = lg.LastLoginName;
                 // The login name is handed only to the tray form; the main window does not receive
                 // it.
                 if (UTILITY.GlobalVar.isTray) Application.Run( new FrmTray(lastLoginName));
@@ -46,7 +46,7 @@ namespace ELRORENForm
             }
             else
             {
-                MessageBox.Show("Application " + Application.ProductName.ToString() + " already running");
+                MessageBox.Show("Application " + Application.ProductName + " already running");
             }
 
         }
