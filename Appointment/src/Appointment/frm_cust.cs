@@ -123,12 +123,8 @@ namespace Appointment {
             // Cells[0] holds the cust_id of the selected row.
             long cust_id = (long)dataGridView1.SelectedRows[0].Cells[0].Value;
             frm_appt f = new frm_appt();
-            DialogResult result = new DialogResult();
-
             f.cust_id = cust_id;
-            result = f.ShowDialog();
-            if (result == DialogResult.OK) {
-            } ;
+            f.ShowDialog();
         }
 
         /// <summary>
@@ -180,8 +176,7 @@ namespace Appointment {
                 if(cust.isvender== 1) csr.isReceive = 0;
                 else csr.isReceive = 1;
                 csr.cust=cust;
-                DialogResult d = new DialogResult();
-                d=csr.ShowDialog(); 
+                csr.ShowDialog();
             }
         }
 
@@ -190,8 +185,7 @@ namespace Appointment {
         /// </summary>
         private void billSummaryToolStripMenuItem_Click(object sender, EventArgs e) {
             INVEN.frm_accounting csr = new INVEN.frm_accounting();
-            DialogResult d = new DialogResult();
-            d=csr.ShowDialog();
+            csr.ShowDialog();
         }
 
         private void newCustomerToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -213,11 +207,10 @@ namespace Appointment {
                     MessageBox.Show("stocktake is existed");
                     return;
                 }
-                long cust_id=sqlite_utility.insertCustInfo_dapper(c);
+                sqlite_utility.insertCustInfo_dapper(c);
                 return;
             }
-            DialogResult d = new DialogResult();
-            using (cust) d = cust.ShowDialog();
+            using (cust) cust.ShowDialog();
             // When contacts were added, the grid shows only those new rows in place of lstCust.
             // The full list comes back on the next search or radio click.
             if (cust.LstNewCust.Count > 0) {
@@ -379,12 +372,11 @@ namespace Appointment {
                 }
                 INVEN.frm_image form = new INVEN.frm_image() ;
                 form.Text= strText;
-                DialogResult result = new DialogResult();
                 form.cust_id=cust_id;
                 // The ?. operators turn a null name into empty text here, unlike the title built
                 // above.
                 form.CustName=dataGridView1.CurrentRow.Cells["first_name"].Value?.ToString() + " " + dataGridView1.CurrentRow.Cells["last_name"].Value?.ToString();
-                result = form.ShowDialog();
+                form.ShowDialog();
             }
         }
 

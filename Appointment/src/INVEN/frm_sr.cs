@@ -81,7 +81,7 @@ namespace INVEN
 
                         // cust_id and cust_info are always set together here; saving reads
                         // cust_info.cust_id, so both must stay in step.
-                        cust_id = cust_info.cust_id; ;
+                        cust_id = cust_info.cust_id;
                     }
                 }
             }

@@ -828,7 +828,7 @@ namespace UTILITY
                 t1 = N[i];
                 // This builds the value in little-endian order, matching long2byte. N must hold at
                 // least 8 bytes.
-                t1 <<= 8 * i; ;
+                t1 <<= 8 * i;
                 n = n + t1;
             }
         }
