@@ -237,13 +237,12 @@ namespace INVEN
             Padding padding = new Padding(2, 0, 2, 0);
             dataGridView1.RowTemplate.DefaultCellStyle.Padding = padding;
 
-            // Index 5 is the qty column and index 4 price, in the order they are added to the
-            // grid; their headers are right-aligned to match the cells.
-            dataGridView1.Columns[5].SortMode = DataGridViewColumnSortMode.NotSortable;
-            dataGridView1.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            // The qty and price headers are right-aligned to match the cells.
+            col_qty.SortMode = DataGridViewColumnSortMode.NotSortable;
+            col_qty.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-            dataGridView1.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
-            dataGridView1.Columns[4].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            col_price.SortMode = DataGridViewColumnSortMode.NotSortable;
+            col_price.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
             button3.TabStop = false;
             button3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
